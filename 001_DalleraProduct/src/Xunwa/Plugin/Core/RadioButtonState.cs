@@ -1,0 +1,9 @@
+namespace Dallera.Product.Xunwa.Plugin.Core
+{
+    public enum RadioButtonState
+    {
+        Checked,
+        Unchecked,
+        Disable
+    }
+}
