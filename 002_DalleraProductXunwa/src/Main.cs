@@ -18,6 +18,7 @@ using Dallera.Product.Xunwa.UserControls;
 using Dallera.Product.Xunwa.Plugin.Core.CallADB;
 using Dallera.Product.Xunwa.Plugin.DriverInstall.USBControl;
 using Dallera.Product.Xunwa.CommUC;
+using ADBCommand = Dallera.Product.Xunwa.Plugin.Core.CallADB.ADBCommand;
 
 namespace Dallera.Product.Xunwa
 {
@@ -405,12 +406,12 @@ namespace Dallera.Product.Xunwa
             // Runs on a worker thread. The timer tick reads the status set here.
             if (HardDevice.CheckSysIsExsitDevicesNonDriver())
             {
-                ADBDriver_Install_Status = ADBDriverInstallState.WithNonDriverAndWaitInstall;
+                ADBDriver_Install_Status = ADBDriverInstallState.Installing;
                 DriverInstall.MtkPhoneDriverInstall();
             }
             else
             {
-                ADBDriver_Install_Status = ADBDriverInstallState.WithNonDriver;
+                ADBDriver_Install_Status = ADBDriverInstallState.NoDevices;
             }
         }
 
@@ -550,9 +551,9 @@ namespace Dallera.Product.Xunwa
         private void timer_driver_install_Tick(object sender, EventArgs e)
         {
             CommonFun.WriteErrorLog("ADBDriver_Install_Status:::" + ADBDriver_Install_Status.ToString());
-            if (ADBDriver_Install_Status == ADBDriverInstallState.WithNonDriver)
+            if (ADBDriver_Install_Status == ADBDriverInstallState.NoDevices)
             {
-                // WithNonDriver must be seen 5 ticks in a row (5 × 3500 ms ≈ 17.5 s) before giving
+                // NoDevices must be seen 5 ticks in a row (5 × 3500 ms ≈ 17.5 s) before giving
                 // up. The counter is reset only by a USB arrival, so a later scan without a new
                 // plug-in gives up on its first tick.
                 if ((no_devices_count = no_devices_count + 1) < 5)
@@ -563,7 +564,7 @@ namespace Dallera.Product.Xunwa
             string message = string.Empty;
             switch (ADBDriver_Install_Status)
             {
-                case ADBDriverInstallState.WithNonDriver:
+                case ADBDriverInstallState.NoDevices:
                     // Clearing IsChecked lets SetUIWithoutGetPhoneInfo start another scan.
                     this.IsChecked = false;
                     timer_driver_install.Stop();
@@ -573,7 +574,7 @@ namespace Dallera.Product.Xunwa
                         message = "设备未连接";
                     }
                     break;
-                case ADBDriverInstallState.WithNonDriverAndWaitInstall:
+                case ADBDriverInstallState.Installing:
                     message = "正在安装驱动，请稍候...";
                     foreach (Control uc in this.panel_middle.Controls)
                     {
@@ -613,7 +614,7 @@ namespace Dallera.Product.Xunwa
                         // the success branch.
                         if (serials.Count > 0)
                         {
-                            ADBDriver_Install_Status = ADBDriverInstallState.DriverInstallInstallSuccess;
+                            ADBDriver_Install_Status = ADBDriverInstallState.Success;
                         }
                     }
                     else
@@ -626,7 +627,7 @@ namespace Dallera.Product.Xunwa
                         }
                     }
                     break;
-                case ADBDriverInstallState.DriverInstallInstallSuccess:
+                case ADBDriverInstallState.Success:
                     timer_driver_install.Stop();
                     timer_driver_install.Enabled = false;
                     message = "驱动安装成功,正在尝试重连手机...";
@@ -637,7 +638,7 @@ namespace Dallera.Product.Xunwa
                     GetDeviceInfo(2);
                     timer_driver_install.Enabled = false;
                     break;
-                case ADBDriverInstallState.DriverInstallInstallFailure:
+                case ADBDriverInstallState.Failed:
                     message = "驱动安装失败";
                     timer_driver_install.Enabled = false;
                     break;
@@ -645,7 +646,7 @@ namespace Dallera.Product.Xunwa
                     message = string.Empty;
                     break;
             }
-            // An empty message leaves the label as it was, e.g. WithNonDriver while a phone is
+            // An empty message leaves the label as it was, e.g. NoDevices while a phone is
             // connected.
             if (!string.IsNullOrEmpty(message))
             {
@@ -731,7 +732,7 @@ namespace Dallera.Product.Xunwa
                                 Const.IsUSBInserted = true;
                                 Const.IsUSBRemoved = false;
                                 //如果是在刷机结束后
-                                if (Const.OperatePhoneState == OperationState.OperateStateRomFlashFinish && !Const.IsFlashRomFinished)
+                                if (Const.OperatePhoneState == OperationState.Done && !Const.IsFlashRomFinished)
                                 {
                                     return;
                                 }
@@ -761,7 +762,7 @@ namespace Dallera.Product.Xunwa
                                 Const.IsUSBRemoved = true;
                                 Const.IsUSBInserted = false;
                                 //如果是在刷机结束后
-                                if (Const.OperatePhoneState == OperationState.OperateStateRomFlashFinish && !Const.IsFlashRomFinished)
+                                if (Const.OperatePhoneState == OperationState.Done && !Const.IsFlashRomFinished)
                                 {
                                     return;
                                 }

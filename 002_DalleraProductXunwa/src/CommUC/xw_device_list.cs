@@ -7,7 +7,6 @@ using System.Resources;
 using Dallera.Product.Xunwa.UserControls;
 using Dallera.Product.Xunwa.Plugin.Core.PhoneInformation;
 using Dallera.Product.Xuwwa.Plugin.Operation.PhoneInformation;
-using Dallera.Product.Xuwwa.Plugin.Operation.StandardOperation;
 
 
 namespace Dallera.Product.Xunwa.CommUC

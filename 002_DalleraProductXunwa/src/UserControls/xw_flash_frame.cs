@@ -3,6 +3,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using Dallera.Product.Xunwa;
 using Dallera.Product.Xunwa.Plugin.Core;
+using PhoneInformation = Dallera.Product.Xunwa.Plugin.Core.PhoneInformation;
 
 namespace Dallera.Product.Xunwa.UserControls
 {

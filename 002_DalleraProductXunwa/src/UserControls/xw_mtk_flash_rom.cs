@@ -4,10 +4,13 @@ namespace Dallera.Product.Xunwa.UserControls
     using Dallera.Product.Xunwa.Common;
     using Dallera.Product.Xunwa.Plugin.Core;
     using Dallera.Product.Xunwa.Plugin.Core.CallADB;
+    using Dallera.Product.Xunwa.Plugin.Core.DeviceSpecific;
     using Dallera.Product.Xunwa.Plugin.Core.PhoneInformation;
     using Dallera.Product.Xunwa.Plugin.DriverInstall.USBControl;
     using Dallera.Product.Xunwa.Properties;
     using Dallera.Product.Xuwwa.Plugin.Core;
+    using ADBCommand = Dallera.Product.Xunwa.Plugin.Core.CallADB.ADBCommand;
+    using PhoneInformation = Dallera.Product.Xunwa.Plugin.Core.PhoneInformation;
     using System;
     using System.ComponentModel;
     using System.Diagnostics;
@@ -381,7 +384,7 @@ namespace Dallera.Product.Xunwa.UserControls
                 this.timer_mtk_install.Enabled = false;
                 this.timer_up_level_monitor.Stop();
                 this.timer_up_level_monitor.Enabled = false;
-                Const.OperatePhoneState = OperationState.FlashOverFromToolkit;
+                Const.OperatePhoneState = OperationState.Done;
                 parentPanel.Controls.Clear();
                 parentPanel.Controls.Add(finished);
                 FlashWindow.FlashIt(handle);
@@ -978,7 +981,7 @@ namespace Dallera.Product.Xunwa.UserControls
                     }
                     // status is written by timer_mtk_root_Tick, and that timer stops itself on
                     // this error.
-                    if (this.status == MtkFlashHelper.MTKDownloadStatus.STATUS_DA_FATAL_ERR)
+                    if (this.status == MtkFlashHelper.MTKDownloadStatus.DS_FAILED)
                     {
                         this.timer_mtk_install.Enabled = false;
                         if (DialogResult.Retry == MessageBox.Show("Root权限获取失败，若重试，请点击[重试]按钮后，重新拔一次插数据线", "提示", MessageBoxButtons.RetryCancel))
@@ -988,7 +991,7 @@ namespace Dallera.Product.Xunwa.UserControls
                             // started again through PUSHFINISHED.
                             MtkFlashHelper.startDownload(this.m_hDown);
                             this.mtk_flash_step = "PUSHFINISHED";
-                            this.status = MtkFlashHelper.MTKDownloadStatus.STATUS_DLL_JUMP_OK;
+                            this.status = MtkFlashHelper.MTKDownloadStatus.DS_WAITDEVICE;
                             this.timer_mtk_install.Enabled = true;
                             this.timer_mtk_install.Start();
                         }
@@ -1116,7 +1119,7 @@ namespace Dallera.Product.Xunwa.UserControls
             CommonFun.WriteErrorLog("flashtool_status:" + this.status.ToString());
             switch (this.status)
             {
-                case MtkFlashHelper.MTKDownloadStatus.STATUS_OK:
+                case MtkFlashHelper.MTKDownloadStatus.DS_DOWNLOADING:
                     this.lab_title.Height = 0x1c;
                     this.lab_title.Text = "继续刷入乐蛙ROM";
                     this.lab_title.ForeColor = Color.FromArgb(0x4d, 0x5f, 0x7a);
@@ -1124,7 +1127,7 @@ namespace Dallera.Product.Xunwa.UserControls
                     this.m_nDATicker = -1;
                     break;
 
-                case MtkFlashHelper.MTKDownloadStatus.STATUS_DLL_JUMP_OK:
+                case MtkFlashHelper.MTKDownloadStatus.DS_WAITDEVICE:
                     if ((PhoneInformation.SystemConnectedPhones.Current.Sdk == "16") && string.IsNullOrEmpty(PhoneInformation.SystemConnectedPhones.Current.GaltetiaVersion))
                     {
                         this.lab_title.ForeColor = Color.FromArgb(0xf9, 0x79, 0x7a);
@@ -1148,11 +1151,11 @@ namespace Dallera.Product.Xunwa.UserControls
                     }
                     break;
 
-                case MtkFlashHelper.MTKDownloadStatus.STATUS_DA_FATAL_ERR:
+                case MtkFlashHelper.MTKDownloadStatus.DS_FAILED:
                     this.timer_mtk_root.Enabled = false;
                     break;
 
-                case MtkFlashHelper.MTKDownloadStatus.STATUS_BOOTSTART_OK:
+                case MtkFlashHelper.MTKDownloadStatus.DS_FINISH:
                     // Polling stops here, and the rest of the flow moves to WAITPHONESTART.
                     this.timer_mtk_root.Enabled = false;
                     if (PhoneInformation.SystemConnectedPhones.Current.Sdk.Equals("17"))
@@ -1181,7 +1184,7 @@ namespace Dallera.Product.Xunwa.UserControls
                     this.mtk_flash_step = "WAITPHONESTART";
                     break;
 
-                case MtkFlashHelper.MTKDownloadStatus.STATUS_DA_SYNC_OK:
+                case MtkFlashHelper.MTKDownloadStatus.DS_WAITDAVCOM:
                 {
                     // -2 seeds the countdown at 90 (the same as DAVPORTTIMEOUT), and any other
                     // negative value starts it at 0. Each tick takes off 2. Example: -2 becomes 88

@@ -4,12 +4,14 @@ using System.Drawing;
 using System.Threading;
 using System.Windows.Forms;
 using Dallera.Product.Xunwa.Plugin.Core;
-using Dallera.Product.Xunwa.Download;
 using Dallera.Product.Xunwa.Properties;
 using Dallera.Product.Xunwa.Plugin.Core.CallADB.ADBCommand;
 using Dallera.Product.Xunwa.Common;
 using Dallera.Product.Xunwa.Plugin.Core.PhoneInformation;
 using Dallera.Product.Xunwa.Plugin.Core.DeviceSpecific;
+using CallADB = Dallera.Product.Xunwa.Plugin.Core.CallADB;
+using ADBCommand = Dallera.Product.Xunwa.Plugin.Core.CallADB.ADBCommand;
+using PhoneInformation = Dallera.Product.Xunwa.Plugin.Core.PhoneInformation;
 
 namespace Dallera.Product.Xunwa.UserControls
 {

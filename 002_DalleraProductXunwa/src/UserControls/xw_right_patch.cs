@@ -84,6 +84,9 @@ namespace Dallera.Product.Xunwa.UserControls
 
         #endregion
 
+        private System.Windows.Forms.Label lab_teach;
+        private xw_btn_normal xw_btn_normal1;
+
         #endregion
 
 

@@ -24,11 +24,11 @@ namespace Dallera.Product.Xunwa.UserControls
         {
             // Any other card state keeps the designer's default text, which is the no-card
             // message.
-            if (Cardstate == CardState.NoCard)
+            if (Cardstate == CardState.NoCardExisted)
             {
                 lab_descript.Text = "您的手机存储卡没有插上，无法进行刷机";
             }
-            else if (Cardstate == CardState.NoEnough)
+            else if (Cardstate == CardState.SpaceNotEnough)
             {
                 lab_descript.Text ="您的存储卡容量不够，无法进行刷机";
             }

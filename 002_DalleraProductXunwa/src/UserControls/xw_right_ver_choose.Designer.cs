@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Resources;
 using System.Windows.Forms;
 using Dallera.Product.Xunwa.Plugin.Core;
+using PhoneInformation = Dallera.Product.Xunwa.Plugin.Core.PhoneInformation;
 
 namespace Dallera.Product.Xunwa.UserControls
 {

@@ -13,7 +13,7 @@ using System.Reflection;
 [assembly: System.Reflection.AssemblyCompanyAttribute("ValraLio")]
 [assembly: System.Reflection.AssemblyConfigurationAttribute("Debug")]
 [assembly: System.Reflection.AssemblyFileVersionAttribute("1.0.0.0")]
-[assembly: System.Reflection.AssemblyInformationalVersionAttribute("1.0.0+e77de62115830fba3868a33d945e0027c3311379")]
+[assembly: System.Reflection.AssemblyInformationalVersionAttribute("1.0.0+2f78eb1fd18fb49dd9d41db0dec5778dccb0bd11")]
 [assembly: System.Reflection.AssemblyProductAttribute("ValraLio")]
 [assembly: System.Reflection.AssemblyTitleAttribute("ValraLio")]
 [assembly: System.Reflection.AssemblyVersionAttribute("1.0.0.0")]
