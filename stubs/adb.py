@@ -84,9 +84,12 @@ class Phone:
     def is_mtk(self):
         return bool(self.props().get("ro.mediatek.platform"))
 
+    at = None  # the time a change took place, when it is carried out later (see settle)
+
     def log(self, event):
+        stamp = time.strftime("%Y-%m-%d %H:%M:%S ", time.localtime(self.at or time.time()))
         with open(os.path.join(self.dir, "history"), "a") as f:
-            f.write(time.strftime("%Y-%m-%d %H:%M:%S ") + event + "\n")
+            f.write(stamp + event + "\n")
 
     def set_state(self, state, after=None, then=None, at=None):
         """state now; with `after`, the phone becomes `then` that many seconds later."""
@@ -103,8 +106,10 @@ class Phone:
         while True:
             parts = self.read("next").split()
             if len(parts) != 2 or time.time() < float(parts[0]):
+                self.at = None
                 return
             when, then = float(parts[0]), parts[1]
+            self.at = when
             if self.state() == "recovery":
                 self.run_recovery()
                 self.set_state("booting", BOOT_SECONDS, then, at=when)
@@ -325,6 +330,7 @@ def main(argv):
             rooted = os.path.exists(os.path.join(phone.dir, "rooted"))
             out("adbd is already running as root" if rooted else "restarting adbd as root")
             phone.write("rooted", "")
+            phone.log("adb root")
             return 0
         if cmd == "remount":
             out("remount succeeded")

@@ -1,6 +1,6 @@
 #!/usr/bin/env python3
 # Stand-in for the ROM files of the update server: makes every file that catalog.json names
-# (small ROM pack zips, the zipped recovery with recovery.img, boot.img and an MTK scatter file
+# (ROM pack zips of some MB, the zipped recovery with recovery.img, boot.img and an MTK scatter file
 # at its root, a patch zip, and the phone picture PNG) so that no binary is committed.
 # Usage: make_packs.py DIR [--catalog catalog.json]
 import argparse
@@ -13,15 +13,17 @@ import zlib
 
 HERE = os.path.dirname(os.path.abspath(__file__))
 DATE = (2020, 1, 1, 0, 0, 0)  # fixed, so every run gives the same bytes and MD5s
+PACK_MB = 24  # a ROM pack's payload: the program shows sizes and speed in whole MB
 
 
 def filler(seed, size):
-    """size pseudo-random bytes derived from seed (differs per file, same on every run)."""
+    """size bytes derived from seed (differs per file, same on every run): a 64 KiB block of
+    chained hashes, repeated."""
     out, block = b"", seed.encode()
-    while len(out) < size:
+    while len(out) < 65536:
         block = hashlib.sha256(block).digest()
         out += block
-    return out[:size]
+    return (out * (size // 65536 + 1))[:size]
 
 
 def write_zip(path, entries):
@@ -34,7 +36,7 @@ def make_pack(path, name):
     write_zip(path, [
         ("META-INF/com/google/android/updater-script", "ui_print(\"fake rom %s\");\n" % name),
         ("system/build.prop", "ro.fake.pack=%s\n" % name),
-        ("payload.bin", filler(name, 6 * 1024)),
+        ("payload.bin", filler(name, PACK_MB * 1024 * 1024)),
     ])
 
 

@@ -8,7 +8,8 @@
 #       -> NewVersion, FullPackSize ("80M": whole MiB, rounded up), FullPackDownloadPath,
 #          UpgradePackDownloadPath (pack from V to NewVersion, empty if none), FullId,
 #          FullHash (MD5 of the full pack); all empty when the device has no such line
-#   GET|HEAD /files/NAME                     -> the file, with Content-Length
+#   GET|HEAD /files/NAME                     -> the file, with Content-Length, at
+#                                               UPDATE_SERVER_RATE_KB KB/s (default 4096)
 # Devices are keyed by ro.product.device; an unknown device answers Supported=0.
 # Sizes and MD5s are computed from the served files. Missing files are made by make_packs.py.
 # Usage: update_server.py [--port N] [--files DIR] [--catalog FILE]  (port also from
@@ -17,9 +18,9 @@ import argparse
 import hashlib
 import json
 import os
-import shutil
 import sys
 import tempfile
+import time
 from http.server import BaseHTTPRequestHandler, ThreadingHTTPServer
 from urllib.parse import parse_qs, quote, unquote, urlsplit
 
@@ -28,6 +29,7 @@ sys.path.insert(0, HERE)
 import make_packs  # noqa: E402
 
 CATALOG = {}
+RATE_KB = int(os.environ.get("UPDATE_SERVER_RATE_KB", "4096"))  # files go out at this many KB/s
 FILES = ""
 _md5_cache = {}
 
@@ -114,7 +116,9 @@ class Handler(BaseHTTPRequestHandler):
             self.end_headers()
             if not head:
                 with open(full, "rb") as f:
-                    shutil.copyfileobj(f, self.wfile)
+                    for block in iter(lambda: f.read(RATE_KB * 1024 // 10), b""):
+                        self.wfile.write(block)
+                        time.sleep(0.1)
         else:
             self.answer("not found\r\n", 404, head)
 
