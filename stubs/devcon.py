@@ -26,7 +26,7 @@ out = adb.out
 
 
 def instance_id(phone):
-    hwid = "USB\\VID_0E8D&PID_2000" if phone.is_mtk() else "USB\\VID_0BB4&PID_0C03"
+    hwid = "USB\\VID_0E8D&PID_2000" if phone.props().get("ro.mediatek.platform") else "USB\\VID_0BB4&PID_0C03"
     return hwid + "\\" + phone.serial
 
 
