@@ -131,7 +131,7 @@ namespace Dallera.Product.Xunwa
 
         private void linkLabel1_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            System.Diagnostics.Process.Start("http://bbs.forum.example/forum.php");
+            CommFun.OpenUrl("http://bbs.forum.example/forum.php");
             this.Close();
         }
 
@@ -142,11 +142,11 @@ namespace Dallera.Product.Xunwa
 
         private void OpenSina()
         {
-            System.Diagnostics.Process.Start("http://e.weibo.com/sampleos?ref=http%3A%2F%2Fs.weibo.com%2Fweibo%2Fsample%26Refer%3DSTopic_box");
+            CommFun.OpenUrl("http://e.weibo.com/sampleos?ref=http%3A%2F%2Fs.weibo.com%2Fweibo%2Fsample%26Refer%3DSTopic_box");
         }
         private void OpenTencent()
         {
-            System.Diagnostics.Process.Start("http://e.t.qq.com/sampleos");
+            CommFun.OpenUrl("http://e.t.qq.com/sampleos");
         }
 
         /// <summary>

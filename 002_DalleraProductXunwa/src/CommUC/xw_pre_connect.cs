@@ -23,7 +23,7 @@ namespace Dallera.Product.Xunwa.CommUC
 
         private void OpenPage()
         {
-            System.Diagnostics.Process.Start("http://bbs.osvendor.example/thread-91229-1-1.html");
+            Common.CommFun.OpenUrl("http://bbs.osvendor.example/thread-91229-1-1.html");
         }
     }
 }

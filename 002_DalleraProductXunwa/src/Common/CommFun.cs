@@ -56,6 +56,20 @@ namespace Dallera.Product.Xunwa.Common
             return layer.ShowDialog();
         }
 
+        /// <summary>
+        /// Opens the URL in the default browser. Mono's shell execute does not reach xdg-open, so
+        /// off Windows xdg-open is run directly.
+        /// </summary>
+        public static void OpenUrl(string url)
+        {
+            if (Environment.OSVersion.Platform == PlatformID.Unix)
+            {
+                System.Diagnostics.Process.Start("xdg-open", "\"" + url.Trim() + "\"");
+                return;
+            }
+            System.Diagnostics.Process.Start(url);
+        }
+
         public static DialogResult ShowAboutDialog(Form frm)
         {
             About dialog = new About();

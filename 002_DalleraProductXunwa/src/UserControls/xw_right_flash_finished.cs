@@ -33,7 +33,7 @@ namespace Dallera.Product.Xunwa.UserControls
 
         private void CheckPatch()
         {
-            Process.Start(Const.CheckPatchLink);
+            CommFun.OpenUrl(Const.CheckPatchLink);
             // Opening the patch link also exits the tool, so the patch check is the last action on
             // this screen.
             FlashFinished();
@@ -77,19 +77,19 @@ namespace Dallera.Product.Xunwa.UserControls
 
         private void OpenSina()
         {
-            Process.Start("http://service.weibo.com/share/share.php?url=http%3A%2F%2Fwww.romsite.example/xunwa.html&pic=" +
+            CommFun.OpenUrl("http://service.weibo.com/share/share.php?url=http%3A%2F%2Fwww.romsite.example/xunwa.html&pic=" +
            "&title=" + sb.ToString() + "&appkey=&ralateUid=");
         }
 
         private void OpenTencent()
         {
-            Process.Start(" http://share.v.t.qq.com/index.php?c=share&a=index&url=http%3A%2F%2Fbbs.romsite.example" +
+            CommFun.OpenUrl(" http://share.v.t.qq.com/index.php?c=share&a=index&url=http%3A%2F%2Fbbs.romsite.example" +
             "&appkey=&title=" + sb.ToString());
         }
 
         private void OpenRenren()
         {
-            Process.Start("http://share.renren.com/share/buttonshare?link=http://bbs.romsite.example&title=" + sb.ToString());
+            CommFun.OpenUrl("http://share.renren.com/share/buttonshare?link=http://bbs.romsite.example&title=" + sb.ToString());
         }
     }
 }

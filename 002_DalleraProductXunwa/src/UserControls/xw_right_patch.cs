@@ -99,13 +99,12 @@ namespace Dallera.Product.Xunwa.UserControls
 
         private void linkLab_teach_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            System.Diagnostics.Process.Start("http://www.osvendor.example/");
+            Common.CommFun.OpenUrl("http://www.osvendor.example/");
         }
         private void CheckPatch()
         {
-            // On .NET Framework, Process.Start with a URL goes through the shell, which opens the
-            // default browser.
-            System.Diagnostics.Process.Start("http://bbs.osvendor.example/forum.php?mod=viewthread&tid=91363&page=1&extra=#pid2135225");
+            // CommFun.OpenUrl opens the default browser.
+            Common.CommFun.OpenUrl("http://bbs.osvendor.example/forum.php?mod=viewthread&tid=91363&page=1&extra=#pid2135225");
         }
     }
 }

@@ -118,17 +118,17 @@ namespace Dallera.Product.Xunwa.UserControls
         private void OpenSina()
         {
             // Opens the default browser, with the share text from Load as the title.
-            Process.Start("http://service.weibo.com/share/share.php?url=http%3A%2F%2Fwww.phone-os-vendor.example/xunwa.html&pic=&title=" + sb.ToString() + "&appkey=&ralateUid=");
+            CommFun.OpenUrl("http://service.weibo.com/share/share.php?url=http%3A%2F%2Fwww.phone-os-vendor.example/xunwa.html&pic=&title=" + sb.ToString() + "&appkey=&ralateUid=");
         }
 
         private void OpenTencent()
         {
-            Process.Start(" http://share.v.t.qq.com/index.php?c=share&a=index&url=http%3A%2F%2Fbbs.phone-os-vendor.example&appkey=&title=" + sb.ToString());
+            CommFun.OpenUrl(" http://share.v.t.qq.com/index.php?c=share&a=index&url=http%3A%2F%2Fbbs.phone-os-vendor.example&appkey=&title=" + sb.ToString());
         }
 
         private void OpenRenren()
         {
-            Process.Start("http://share.renren.com/share/buttonshare?link=http://bbs.phone-os-vendor.example&title=" + sb.ToString());
+            CommFun.OpenUrl("http://share.renren.com/share/buttonshare?link=http://bbs.phone-os-vendor.example&title=" + sb.ToString());
         }
     }
 }
