@@ -2,7 +2,7 @@
 # Starts ValraLio with the stand-ins of stubs/: builds the program, serves the update server
 # stand-in on 127.0.0.1 (the ServerUrl setting), puts the fake adb, fastboot and devcon where
 # the AdbFolder/DriverFolder settings look, the fake xdg-open first on PATH, and runs the
-# program under Mono (the display is the caller's: use xvfb-run or a desktop).
+# program under Mono with MONO_IOMAP=all (the display is the caller's: use xvfb-run or a desktop).
 # Plug fake phones in with stubs/phone.py before or while it runs.
 set -euo pipefail
 here=$(cd "$(dirname "$0")" && pwd)
@@ -21,4 +21,8 @@ trap 'kill $server 2>/dev/null' EXIT
 export PATH="$here:$PATH"
 export MONO_IOMAP=all
 cd "$out"
-mono ValraLio.exe
+# Mono names a process after its binary: the runtime runs under the program's name, as the
+# program's own process is named on Windows (its single-instance check looks for "ValraLio").
+runtime=$(readlink -f "$(command -v mono)")
+cmp -s "$runtime" ValraLio || cp "$runtime" ValraLio
+./ValraLio ValraLio.exe

@@ -1,0 +1,122 @@
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+using Dallera.Product.Xunwa.Plugin.Core;
+using Dallera.Product.Xunwa.Plugin.Core.PhoneInformation;
+using Dallera.Product.Xunwa.UserControls;
+using Xunit;
+
+namespace ValraLio.Tests
+{
+    /// <summary>The step switches of the flash pages, each in a flash frame on a form as Main holds it.</summary>
+    public class PageTests : Case
+    {
+        public PageTests(World w) : base(w) { }
+
+        /// <summary>Runs the test with the chosen phone's flash frame shown; the pages put in its right panel are listed.</summary>
+        private static void InFrame(Action<Panel, List<Control>> test)
+        {
+            Ui.Run(delegate
+            {
+                xw_flash_frame frame = new xw_flash_frame();
+                using (Form form = Ui.Host(frame))
+                {
+                    Panel right = Ui.Named<Panel>(frame, "panel_right");
+                    Ui.Until(() => right.Controls.Count > 0, 10, "the frame's first page");
+                    List<Control> pages = new List<Control>();
+                    right.ControlAdded += (s, e) => pages.Add(e.Control);
+                    test(right, pages);
+                }
+            });
+        }
+
+        private static void Show(Panel panel, Control page)
+        {
+            panel.Controls.Clear();
+            panel.Controls.Add(page);
+        }
+
+        [Theory]
+        [InlineData("stock", "--no-card", typeof(xw_right_sdcard_tip), CardState.NoCardExisted)]
+        [InlineData("stock", "--card-free-mb 10", typeof(xw_right_sdcard_tip), CardState.SpaceNotEnough)]
+        [InlineData("stock", "--card-free-mb 30", typeof(xw_right_flashing_rom), CardState.IsAvailable)]
+        [InlineData("mtk", "--card-free-mb 30", typeof(xw_mtk_flash_rom), CardState.IsAvailable)]
+        public void FlashChecking_ChecksTheCardAgainstThePackSize_ThenHandsOn(string kind, string card, Type next, CardState state)
+        {
+            Plug("P1", kind, card);
+            Choose("P1").RecoveryUrl = string.Empty;
+            InFrame(delegate (Panel right, List<Control> pages)
+            {
+                Show(right, new xw_right_flash_checking(new OSUpGradeInfo { FullPackSize = "25M" }));
+                Ui.Until(() => pages.Count > 1, 20, "the page after the check");
+                Assert.IsType(next, pages[1]);
+                Assert.Equal(state, pages[1] is xw_right_sdcard_tip ? ((xw_right_sdcard_tip)pages[1]).Cardstate : CardState.IsAvailable);
+            });
+        }
+
+        [Theory]
+        [InlineData(1, typeof(xw_right_default_flash))]
+        [InlineData(2, typeof(xw_right_ver_choose))]
+        [InlineData(3, typeof(xw_right_welcome))]
+        [InlineData(0, typeof(xw_right_sdcard_tip))]
+        public void SdcardTipBack_ReturnsToThePageOfTheStep(int step, Type back)
+        {
+            Plug("P1", "os");
+            Choose("P1");
+            InFrame(delegate (Panel right, List<Control> pages)
+            {
+                Show(right, new xw_right_sdcard_tip { Cardstate = CardState.NoCardExisted });
+                Const.Flash_PreStep = step;
+                Const.IsOperatorPhone = true;
+                Ui.Click(right, "xw_btn_sdcard_back");
+                Assert.IsType(back, right.Controls[0]);
+                Assert.False(Const.IsOperatorPhone);
+            });
+        }
+
+        [Fact]
+        public void FlashingCancel_Confirmed_StopsTheDownloadAndGoesBack()
+        {
+            Plug("P1", "stock");
+            Choose("P1");
+            Const.Flash_PreStep = 1;
+            Const.FlashRomPacketName = "stable_full";
+            InFrame(delegate (Panel right, List<Control> pages)
+            {
+                Show(right, new xw_right_flashing_rom(null));
+                Assert.True(Const.IsOperatorPhone);
+                Ui.Until(() => Const.IsRomDowning, 20, "the download under way");
+                List<string> asked = new List<string>();
+                using (Ui.Answer(DialogResult.OK, asked))
+                {
+                    Ui.Click(right, "xw_btn_flash_cancel");
+                }
+                Assert.Single(asked);
+                Assert.IsType<xw_right_default_flash>(right.Controls[0]);
+                Assert.False(Const.IsRomDowning || Const.IsOperatorPhone);
+            });
+        }
+
+        [Fact]
+        public void MtkFlash_WithWrongHash_AsksAndGoesBackOnCancel()
+        {
+            Plug("P1", "mtk");
+            Choose("P1");
+            Const.Flash_PreStep = 1;
+            Const.FlashRomPacketName = "dev_Full";
+            OSUpGradeInfo info = new GetOSUpGradeInfo("fakemtk", "", "0").UpLevelInfo;
+            info.FullHash = new string('0', 32);
+            InFrame(delegate (Panel right, List<Control> pages)
+            {
+                List<string> asked = new List<string>();
+                using (Ui.Answer(DialogResult.Cancel, asked))
+                {
+                    Show(right, new xw_mtk_flash_rom(info));
+                    Ui.Until(() => right.Controls[0] is xw_right_default_flash, 60, "the page before");
+                }
+                Assert.Contains("不匹配", Assert.Single(asked));
+            });
+            Assert.DoesNotContain("push", PhoneFile("P1", "history"));
+        }
+    }
+}
