@@ -1,8 +1,8 @@
 #!/usr/bin/env python3
 # Stand-in for devcon.exe (the Windows Device Console driver tool): lists the fake phones of
 # adb.py as USB devices, and installs their USB driver (removes the phone folder's "no-driver"
-# marker) for "install"/"update". Output lines end with "\r\n" like the Windows tool.
-import fnmatch, importlib.machinery, importlib.util, os, sys
+# marker) for "install"/"update", taking FAKE_DRIVER_SECONDS (default 8). Output lines end with "\r\n" like the Windows tool.
+import fnmatch, importlib.machinery, importlib.util, os, sys, time
 
 sys.dont_write_bytecode = True
 
@@ -53,6 +53,8 @@ def main(argv):
         out("Device Console Help: devcon [-r] status|find|install|update|rescan|remove ... (stand-in)")
         return 1
     cmd, rest = argv[0].lower(), argv[1:]
+    if cmd == "install":
+        time.sleep(float(os.environ.get("FAKE_DRIVER_SECONDS", "8")))  # a driver install takes a while
     with adb.locked():
         if cmd in ("status", "find"):
             phones = matching(rest or ["*"])
