@@ -1,27 +1,16 @@
 #!/usr/bin/env python3
 # Stand-in for devcon.exe (the Windows Device Console driver tool): lists the fake phones of
 # adb.py as USB devices, and installs their USB driver (removes the phone folder's "no-driver"
-# marker) for "install"/"update", taking FAKE_DRIVER_SECONDS (default 8). Output lines end with "\r\n" like the Windows tool.
-import fnmatch, importlib.machinery, importlib.util, os, sys, time
+# marker) for "install"/"update", taking FAKE_DRIVER_SECONDS (default 8). Output lines end with
+# "\r\n" like the Windows tool.
+import fnmatch, os, sys, time
 
 sys.dont_write_bytecode = True
 
 
-def load_adb():
-    """The phone model lives in adb.py; beside this file as adb.py (stubs/) or adb.exe (tools/)."""
-    here = os.path.dirname(os.path.realpath(__file__))
-    for name in ("adb.py", "adb.exe", "adb"):
-        path = os.path.join(here, name)
-        if os.path.isfile(path):
-            loader = importlib.machinery.SourceFileLoader("fakeadb", path)
-            spec = importlib.util.spec_from_file_location("fakeadb", path, loader=loader)
-            module = importlib.util.module_from_spec(spec)
-            loader.exec_module(module)
-            return module
-    sys.exit("devcon stand-in: adb.py not found beside " + here)
-
-
-adb = load_adb()
+# the phone model lives in adb.py, beside this file's real path (tools/*.exe are links to it)
+sys.path.insert(0, os.path.dirname(os.path.realpath(__file__)))
+import adb  # noqa: E402
 out = adb.out
 
 

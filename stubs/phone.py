@@ -4,25 +4,14 @@
 #   phone.py add SERIAL --kind stock|online|mtk|os|unsupported [--no-driver] [--no-card]
 #            [--card-free-mb N] [--cards N] [--sdk N] [--state STATE]
 #   phone.py remove SERIAL | show SERIAL | list | state SERIAL [STATE]
-import argparse, importlib.machinery, importlib.util, os, shutil, sys, time
+import argparse, os, shutil, sys, time
 
 sys.dont_write_bytecode = True
 
 
-def load_adb():
-    here = os.path.dirname(os.path.realpath(__file__))
-    for name in ("adb.py", "adb.exe", "adb"):
-        path = os.path.join(here, name)
-        if os.path.isfile(path):
-            loader = importlib.machinery.SourceFileLoader("fakeadb", path)
-            spec = importlib.util.spec_from_file_location("fakeadb", path, loader=loader)
-            module = importlib.util.module_from_spec(spec)
-            loader.exec_module(module)
-            return module
-    sys.exit("phone.py: adb.py not found beside " + here)
-
-
-adb = load_adb()
+# the phone model lives in adb.py, beside this file's real path (tools/*.exe are links to it)
+sys.path.insert(0, os.path.dirname(os.path.realpath(__file__)))
+import adb  # noqa: E402
 # kind -> (model, device, extra props)
 KINDS = {
     "stock": ("Fake Stock", "fakestock", {}),
