@@ -38,6 +38,7 @@ namespace ValraLio.Tests
 
         [Theory]
         [InlineData("stock", "--no-card", typeof(xw_right_sdcard_tip), CardState.NoCardExisted)]
+        [InlineData("stock", "--card-size-mb 0 --card-free-mb 0", typeof(xw_right_sdcard_tip), CardState.NoCardExisted)]
         [InlineData("stock", "--card-free-mb 10", typeof(xw_right_sdcard_tip), CardState.SpaceNotEnough)]
         [InlineData("stock", "--card-free-mb 30", typeof(xw_right_flashing_rom), CardState.IsAvailable)]
         [InlineData("mtk", "--card-free-mb 30", typeof(xw_mtk_flash_rom), CardState.IsAvailable)]

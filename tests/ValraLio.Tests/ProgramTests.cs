@@ -40,13 +40,14 @@ namespace ValraLio.Tests
 
         private static void UntilPage(Main main, Type page, int seconds)
         {
-            Ui.Until(() => Right(main) != null && Right(main).Controls.Count > 0 && page.IsInstanceOfType(Right(main).Controls[0]), seconds, page.Name);
+            Ui.Until(() => Right(main) != null && Right(main).Controls.Count > 0 && Right(main).Controls[0].GetType() == page, seconds, page.Name);
         }
 
         [Fact]
         public void Start_WithoutPhone_ShowsPreConnectPage()
         {
-            WithMain(main => Ui.Until(() => Ui.Find<xw_pre_connect>(main) != null && Ui.Find<xw_connecting>(main) == null, 20, "pre-connect page"));
+            WithMain(main => Ui.Until(() => Ui.Find<xw_pre_connect>(main) != null && Ui.Find<xw_connecting>(main) == null
+                && Ui.Named<Label>(main, "lab_conn_phone").Text == "正在检测设备，请稍候...", 20, "pre-connect page after the lookup"));
         }
 
         [Theory]
@@ -65,7 +66,7 @@ namespace ValraLio.Tests
             WithMain(delegate (Main main)
             {
                 UntilPage(main, page, 30);
-                Assert.Contains(kind == "online" ? "FAKE ONLINE" : "FAKE", Ui.Named<Label>(main, "lab_conn_phone").Text);
+                Assert.EndsWith("FAKE " + kind.ToUpper(), Ui.Named<Label>(main, "lab_conn_phone").Text);
                 Assert.Equal(customEnabled, Ui.Named<xw_btn_normal>(main, "xw_btn_custom").Enabled);
                 Assert.Equal(patchVisible, Ui.Named<xw_btn_normal>(main, "xw_btn_patch").Visible);
             });
@@ -127,7 +128,7 @@ namespace ValraLio.Tests
                 UntilPage(main, typeof(xw_right_flash_finished), 180);
             });
             string history = PhoneFile("P1", "history");
-            Assert.Contains("push " , history);
+            Assert.Contains("push ", history);
             Assert.Contains("md5=" + LibraryTests.Md5(W.File("fakemtk_dev_4.1.1.zip")), history);
             Assert.Contains("recovery: install /sdcard/update.zip", history);
             Assert.Contains("recovery: wipe /data", history);

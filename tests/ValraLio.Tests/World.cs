@@ -35,6 +35,7 @@ namespace ValraLio.Tests
             Environment.SetEnvironmentVariable("FAKE_PHONES_DIR", Path.Combine(Root, "phones"));
             Environment.SetEnvironmentVariable("FAKE_RECOVERY_SECONDS", "1");
             Environment.SetEnvironmentVariable("FAKE_BOOT_SECONDS", "1");
+            Environment.SetEnvironmentVariable("FAKE_DRIVER_SECONDS", "1");
             Environment.SetEnvironmentVariable("UPDATE_SERVER_RATE_KB", "8192");
             TcpListener l = new TcpListener(IPAddress.Loopback, 0);
             l.Start();
@@ -148,34 +149,47 @@ namespace ValraLio.Tests
     /// <summary>WinForms on a thread of its own, with the message pump in the test's hands.</summary>
     public static class Ui
     {
-        [ThreadStatic]
-        private static List<Exception> errors;
+        private static readonly List<Exception> errors = new List<Exception>();
+
+        /// <summary>Mono posts every WindowsFormsSynchronizationContext call to the first UI thread, so all tests share one.</summary>
+        private static readonly System.Collections.Concurrent.BlockingCollection<Action> Work = StartThread();
+
+        private static System.Collections.Concurrent.BlockingCollection<Action> StartThread()
+        {
+            var work = new System.Collections.Concurrent.BlockingCollection<Action>();
+            Thread t = new Thread(delegate ()
+            {
+                SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+                Application.ThreadException += (s, e) => errors.Add(e.Exception);
+                foreach (Action a in work.GetConsumingEnumerable())
+                {
+                    a();
+                }
+            });
+            t.SetApartmentState(ApartmentState.STA);
+            t.IsBackground = true;
+            t.Start();
+            return work;
+        }
 
         public static void Run(Action test)
         {
             Exception failure = null;
-            Thread t = new Thread(delegate ()
+            ManualResetEventSlim done = new ManualResetEventSlim();
+            Work.Add(delegate
             {
-                errors = new List<Exception>();
-                ThreadExceptionEventHandler onError = delegate (object s, ThreadExceptionEventArgs e) { errors.Add(e.Exception); };
-                Application.ThreadException += onError;
+                errors.Clear();
                 try
                 {
-                    SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
                     test();
                 }
                 catch (Exception ex)
                 {
                     failure = ex;
                 }
-                finally
-                {
-                    Application.ThreadException -= onError;
-                }
+                done.Set();
             });
-            t.SetApartmentState(ApartmentState.STA);
-            t.Start();
-            t.Join();
+            done.Wait();
             if (failure != null)
             {
                 ExceptionDispatchInfo.Capture(failure).Throw();

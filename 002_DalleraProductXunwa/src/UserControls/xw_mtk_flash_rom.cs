@@ -171,8 +171,9 @@ namespace Dallera.Product.Xunwa.UserControls
                         this.label_show_velocity.Text = Convert.ToInt32(fileDLsize) + "M/" + Convert.ToInt32(totalSize) + "M ," + speed.ToString("F2") + "KB/s";
                         // The download fills only the first half of the bar (0–50), and the
                         // flashing stages carry on from 50. Example: 150 of 300 MB gives 25.
-                        // Values under 4 are raised to 4 so the bar stays visible.
-                        int progress = (Convert.ToInt32(fileDLsize) * 50) / Convert.ToInt32(totalSize);
+                        // Values under 4 are raised to 4 so the bar stays visible. A total under
+                        // 1 MB still divides.
+                        int progress = Convert.ToInt32(fileDLsize * 50 / totalSize);
                         this.flash_processbar.ProcessValue = (progress > 4) ? progress : 4;
                         if ((this.drom.dlrec_process == 100) && (this.drom.dlrom_process == 100))
                         {

@@ -83,10 +83,10 @@ namespace Dallera.Product.Xunwa.UserControls
                                                     Convert.ToInt32(filetotalsize),
                                                      aveTime.ToString("F2"));
             label_show_velocity.Text = speedText;
-            // Maps the downloaded megabytes onto the first half of the bar (0 to 50) using integer
-            // division. For example, 120 MB of 300 MB gives 120 * 50 / 300 = 20. The bar never
-            // shows less than 4, so it is visibly started.
-            int pro = Convert.ToInt32(filedlsize) * 50 / Convert.ToInt32(filetotalsize);
+            // Maps the downloaded megabytes onto the first half of the bar (0 to 50). For example,
+            // 120 MB of 300 MB gives 120 * 50 / 300 = 20; a total under 1 MB still divides. The
+            // bar never shows less than 4, so it is visibly started.
+            int pro = Convert.ToInt32(filedlsize * 50 / filetotalsize);
             flash_processbar.ProcessValue = pro > 4 ? pro : 4;
             // Flashing starts only when both the recovery and the ROM downloads report 100.
             if (drom.dlrec_process == 100 && drom.dlrom_process == 100)
