@@ -63,30 +63,11 @@ namespace Dallera.Product.Xunwa.Plugin.Core
         }
 
         /// <summary>
-        /// 解压到目录，覆盖已有文件
+        /// 解压到目录 (目录里不能已有同名文件)
         /// </summary>
         public static void UnZip(string zipFile, string folder)
         {
-            Directory.CreateDirectory(folder);
-            string root = Path.GetFullPath(folder);
-            using (ZipArchive zip = ZipFile.OpenRead(zipFile))
-            {
-                foreach (ZipArchiveEntry entry in zip.Entries)
-                {
-                    string target = Path.GetFullPath(Path.Combine(root, entry.FullName));
-                    if (!target.StartsWith(root, StringComparison.OrdinalIgnoreCase))
-                    {
-                        continue;
-                    }
-                    if (entry.FullName.EndsWith("/") || entry.FullName.EndsWith("\\"))
-                    {
-                        Directory.CreateDirectory(target);
-                        continue;
-                    }
-                    Directory.CreateDirectory(Path.GetDirectoryName(target));
-                    entry.ExtractToFile(target, true);
-                }
-            }
+            ZipFile.ExtractToDirectory(zipFile, folder);
         }
 
         /// <summary>

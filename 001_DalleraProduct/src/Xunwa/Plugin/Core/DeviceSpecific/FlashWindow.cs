@@ -33,15 +33,7 @@ namespace Dallera.Product.Xunwa.Plugin.Core.DeviceSpecific
             info.dwFlags = FLASHW_ALL | FLASHW_TIMERNOFG;
             info.uCount = uint.MaxValue;
             info.dwTimeout = 0;
-            try
-            {
-                return FlashWindowEx(ref info);
-            }
-            catch (Exception ex) when (ex is DllNotFoundException || ex is EntryPointNotFoundException)
-            {
-                CommonFun.WriteErrorLog("FlashWindowEx:" + ex.Message);
-                return false;
-            }
+            return FlashWindowEx(ref info);
         }
     }
 }
