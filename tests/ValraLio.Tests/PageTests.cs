@@ -37,21 +37,29 @@ namespace ValraLio.Tests
         }
 
         [Theory]
-        [InlineData("stock", "--no-card", typeof(xw_right_sdcard_tip), CardState.NoCardExisted)]
-        [InlineData("stock", "--card-size-mb 0 --card-free-mb 0", typeof(xw_right_sdcard_tip), CardState.NoCardExisted)]
-        [InlineData("stock", "--card-free-mb 10", typeof(xw_right_sdcard_tip), CardState.SpaceNotEnough)]
-        [InlineData("stock", "--card-free-mb 30", typeof(xw_right_flashing_rom), CardState.IsAvailable)]
-        [InlineData("mtk", "--card-free-mb 30", typeof(xw_mtk_flash_rom), CardState.IsAvailable)]
-        public void FlashChecking_ChecksTheCardAgainstThePackSize_ThenHandsOn(string kind, string card, Type next, CardState state)
+        [InlineData("stock", "--no-card", typeof(xw_right_sdcard_tip), CardState.NoCardExisted, false)]
+        [InlineData("stock", "--card-size-mb 0 --card-free-mb 0", typeof(xw_right_sdcard_tip), CardState.NoCardExisted, false)]
+        [InlineData("stock", "--card-free-mb 10", typeof(xw_right_sdcard_tip), CardState.SpaceNotEnough, false)]
+        [InlineData("stock", "--card-free-mb 30", typeof(xw_right_flashing_rom), CardState.IsAvailable, false)]
+        [InlineData("mtk", "--card-free-mb 30", typeof(xw_mtk_flash_rom), CardState.IsAvailable, false)]
+        [InlineData("stock", "--card-free-mb 1", typeof(xw_right_sdcard_tip), CardState.SpaceNotEnough, true)]
+        public void FlashChecking_ChecksTheCardAgainstThePackSize_ThenHandsOn(string kind, string card, Type next, CardState state, bool oneClick)
         {
             Plug("P1", kind, card);
             Choose("P1").RecoveryUrl = string.Empty;
             InFrame(delegate (Panel right, List<Control> pages)
             {
-                Show(right, new xw_right_flash_checking(new OSUpGradeInfo { FullPackSize = "25M" }));
-                Ui.Until(() => pages.Count > 1, 20, "the page after the check");
-                Assert.IsType(next, pages[1]);
-                Assert.Equal(state, pages[1] is xw_right_sdcard_tip ? ((xw_right_sdcard_tip)pages[1]).Cardstate : CardState.IsAvailable);
+                // One click on the default flash page hands no upgrade info to the check.
+                Show(right, oneClick ? (Control)new xw_right_default_flash() : new xw_right_flash_checking(new OSUpGradeInfo { FullPackSize = "25M" }));
+                if (oneClick)
+                {
+                    Ui.Click(right, "xw_btn_default_flash");
+                }
+                int checking = pages.FindIndex(p => p is xw_right_flash_checking);
+                Ui.Until(() => pages.Count > checking + 1, 20, "the page after the check");
+                Control after = pages[checking + 1];
+                Assert.IsType(next, after);
+                Assert.Equal(state, after is xw_right_sdcard_tip ? ((xw_right_sdcard_tip)after).Cardstate : CardState.IsAvailable);
             });
         }
 

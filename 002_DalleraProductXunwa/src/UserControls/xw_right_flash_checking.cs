@@ -117,7 +117,8 @@ namespace Dallera.Product.Xunwa.UserControls
 
         /// <summary>
         /// Bytes the pack needs on the card: the local file's length when a ROM path is given,
-        /// else the upgrade info's FullPackSize, else -1 (nothing to compare).
+        /// else the upgrade info's FullPackSize; without upgrade info, the full pack of the line the
+        /// flashing page will download (stable for "stable_full", else dev); -1 when unknown.
         /// </summary>
         private long GetPackSize()
         {
@@ -125,11 +126,9 @@ namespace Dallera.Product.Xunwa.UserControls
             {
                 return File.Exists(str_rom_path) ? new FileInfo(str_rom_path).Length : -1;
             }
-            if (up_level != null)
-            {
-                return ParseSize(up_level.FullPackSize);
-            }
-            return -1;
+            OSUpGradeInfo info = up_level ?? (Const.FlashRomPacketName == "stable_full"
+                ? SystemConnectedPhones.Current.StableOSInfo : SystemConnectedPhones.Current.DevOSInfo);
+            return info == null ? -1 : ParseSize(info.FullPackSize);
         }
 
         #region 存储卡检测
