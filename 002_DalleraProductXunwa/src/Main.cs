@@ -773,6 +773,7 @@ namespace Dallera.Product.Xunwa
                                 // new lookup.
                                 Dallera.Product.Xunwa.Plugin.Core.PhoneInformation.SystemConnectedPhones.Clear();
                                 Dallera.Product.Xunwa.Plugin.Core.PhoneInformation.SystemConnectedPhones.Current = null;
+                                IsPhoneConnected = false;
 
                                 // Brings back the start skin and the "_0" icon set.
                                 ChangeBackgroundImage(true);

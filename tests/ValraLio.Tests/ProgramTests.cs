@@ -95,6 +95,30 @@ namespace ValraLio.Tests
             Assert.Contains("driver installed", PhoneFile("P1", "history"));
         }
 
+        [Fact]
+        public void UsbRemovalThenArrival_OfDriverlessPhone_InstallsTheDriverAndConnects()
+        {
+            Plug("P1", "stock");
+            WithMain(delegate (Main main)
+            {
+                UntilPage(main, typeof(xw_right_default_flash), 30);
+                DeviceChange(main, 0x8004);
+                Unplug("P1");
+                Ui.Until(() => Ui.Named<Label>(main, "lab_conn_phone").Text == "设备未连接" && Ui.Find<xw_flash_frame>(main) == null, 10, "the removal");
+                Plug("P2", "stock", "--no-driver");
+                DeviceChange(main, 0x8000);
+                UntilPage(main, typeof(xw_right_default_flash), 40);
+            });
+            Assert.Contains("driver installed", PhoneFile("P2", "history"));
+        }
+
+        /// <summary>WM_DEVICECHANGE as Windows sends it on a USB arrival (0x8000) or removal (0x8004).</summary>
+        private static void DeviceChange(Main main, int change)
+        {
+            typeof(Main).GetMethod("WndProc", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .Invoke(main, new object[] { Message.Create(main.Handle, 0x0219, new IntPtr(change), IntPtr.Zero) });
+        }
+
         /// <summary>Download, card check, push, boot/recovery images (full flash) and the recovery command file.</summary>
         [Theory]
         [InlineData("stock", "xw_btn_default_flash", "fakestock_stable_4.0.5.zip", "fastboot flash recovery")]

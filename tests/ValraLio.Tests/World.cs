@@ -116,6 +116,7 @@ namespace ValraLio.Tests
             Const.FirstFlashOnlinePhoneList = Const.CheckPatchLink = string.Empty;
             Const.Flash_PreStep = 0;
             Const.IsOperatorPhone = Const.IsRomDowning = Const.FlashIsDelData = Const.IsFlashRomFinished = false;
+            Const.IsUSBInserted = Const.IsUSBRemoved = false;
             Const.OperatePhoneState = OperationState.Ready;
             SystemConnectedPhones.Current = null;
             SystemConnectedPhones.Clear();
@@ -126,7 +127,18 @@ namespace ValraLio.Tests
         /// <summary>phone.py add SERIAL --kind KIND [options]</summary>
         protected static void Plug(string serial, string kind, string options = "")
         {
-            Process p = Process.Start(new ProcessStartInfo("python3", string.Format("\"{0}/phone.py\" add {1} --kind {2} {3}", World.Stubs, serial, kind, options)) { UseShellExecute = false, RedirectStandardOutput = true });
+            PhoneTool(string.Format("add {0} --kind {1} {2}", serial, kind, options));
+        }
+
+        /// <summary>phone.py remove SERIAL</summary>
+        protected static void Unplug(string serial)
+        {
+            PhoneTool("remove " + serial);
+        }
+
+        private static void PhoneTool(string arguments)
+        {
+            Process p = Process.Start(new ProcessStartInfo("python3", string.Format("\"{0}/phone.py\" {1}", World.Stubs, arguments)) { UseShellExecute = false, RedirectStandardOutput = true });
             p.StandardOutput.ReadToEnd();
             p.WaitForExit();
             Assert.Equal(0, p.ExitCode);
