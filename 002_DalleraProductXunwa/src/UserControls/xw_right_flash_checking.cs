@@ -128,7 +128,7 @@ namespace Dallera.Product.Xunwa.UserControls
             }
             OSUpGradeInfo info = up_level ?? (Const.FlashRomPacketName == "stable_full"
                 ? SystemConnectedPhones.Current.StableOSInfo : SystemConnectedPhones.Current.DevOSInfo);
-            return info == null ? -1 : ParseSize(info.FullPackSize);
+            return ParseSize(info.FullPackSize);
         }
 
         #region 存储卡检测
