@@ -115,8 +115,7 @@ namespace ValraLio.Tests
         /// <summary>WM_DEVICECHANGE as Windows sends it on a USB arrival (0x8000) or removal (0x8004).</summary>
         private static void DeviceChange(Main main, int change)
         {
-            typeof(Main).GetMethod("WndProc", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-                .Invoke(main, new object[] { Message.Create(main.Handle, 0x0219, new IntPtr(change), IntPtr.Zero) });
+            Ui.Raise(main, "WndProc", Message.Create(main.Handle, 0x0219, new IntPtr(change), IntPtr.Zero));
         }
 
         /// <summary>Download, card check, push, boot/recovery images (full flash) and the recovery command file.</summary>

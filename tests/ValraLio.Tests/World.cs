@@ -258,10 +258,11 @@ namespace ValraLio.Tests
             Raise(control, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
         }
 
-        private static void Raise(Control control, string method, EventArgs e)
+        /// <summary>Calls the control's protected method that takes one argument (an OnXxx handler, WndProc).</summary>
+        public static void Raise(Control control, string method, object argument)
         {
             typeof(Control).GetMethod(method, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-                .Invoke(control, new object[] { e });
+                .Invoke(control, new object[] { argument });
         }
 
         /// <summary>Answers every tip dialog that opens; the texts shown go to the list.</summary>
