@@ -154,11 +154,12 @@ int getStatus(int handle, int *progress)
 }
 
 /*
- * Writes the status as text into text (at most maxLen bytes with the final NUL) and returns a
- * malloc'd copy of it: the C# side declares a string return, and Mono frees a returned string
- * with g_free (free).
+ * Writes the status as text into text (at most maxLen bytes with the final NUL) and returns the
+ * library's own copy of it, which the caller must not free (valid until the next call).
  */
-char *getStatusText(int handle, char *text, int maxLen)
+static char last[4200];
+
+const char *getStatusText(int handle, char *text, int maxLen)
 {
     char buf[4200];
     struct download *d;
@@ -177,8 +178,9 @@ char *getStatusText(int handle, char *text, int maxLen)
         snprintf(buf, sizeof buf, "%s", status == DS_FINISH ? "Download finished"
                  : status == DS_WAITDAVCOM ? "Waiting for the DA COM port"
                  : d->started ? "Waiting for the phone" : "Not started");
+    snprintf(last, sizeof last, "%s", buf);
     pthread_mutex_unlock(&lock);
     if (text && maxLen > 0)
         snprintf(text, (size_t)maxLen, "%s", buf);
-    return strdup(buf);
+    return last;
 }

@@ -8,6 +8,7 @@ using Dallera.Product.Xunwa.Plugin.Core;
 using Dallera.Product.Xunwa.Plugin.Core.HttpGet;
 using Dallera.Product.Xunwa.Plugin.Core.PhoneInformation;
 using Dallera.Product.Xunwa.Plugin.DriverInstall;
+using Dallera.Product.Xuwwa.Plugin.Core;
 using Xunit;
 using ADB = Dallera.Product.Xunwa.Plugin.Core.CallADB.ADBCommand.CallADB;
 
@@ -234,6 +235,17 @@ namespace ValraLio.Tests
             }
             Assert.Equal(new[] { ADBDriverInstallState.Installing, outcome }, states.ToArray());
             Assert.Equal(devconWorks, SystemConnectedPhones.CheckDevices());
+        }
+
+        /// <summary>The MTK tool writes its status text into the caller's buffer; the copy it returns stays its own.</summary>
+        [Fact]
+        public void MtkStatusText_ArrivesInTheBuffer_AndTheToolsCopyIsNotFreed()
+        {
+            int handle = MtkFlashHelper.openDownload();
+            System.Text.StringBuilder text = new System.Text.StringBuilder(256);
+            MtkFlashHelper.getStatusText(handle, text, text.Capacity);
+            MtkFlashHelper.getStatusText(handle, text, text.Capacity);
+            Assert.Equal("Not started", text.ToString());
         }
     }
 }

@@ -1,3 +1,4 @@
+using System;
 using System.Text;
 using System.Runtime.InteropServices;
 
@@ -33,8 +34,12 @@ namespace Dallera.Product.Xuwwa.Plugin.Core
         [DllImport(@"mtk\GaltetiaFlashTool.dll")]
         public static extern int getStatus(int handle, ref int progress);
 
+        /// <summary>
+        /// The text is written into text; the returned pointer belongs to the library and is not
+        /// freed here.
+        /// </summary>
         [DllImport(@"mtk\GaltetiaFlashTool.dll")]
-        public static extern string getStatusText(int handle, StringBuilder text, int maxLen);
+        public static extern IntPtr getStatusText(int handle, StringBuilder text, int maxLen);
         #endregion
     }
 }
