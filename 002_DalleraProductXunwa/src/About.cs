@@ -22,21 +22,28 @@ namespace Dallera.Product.Xunwa
 
         #region 圆角窗口效果
         /// <summary>
-        /// Drops the old region and rebuilds it from the new size, so the rounded clip always
+        /// Disposes the old region and rebuilds it from the new size, so the rounded clip always
         /// matches the current bounds.
         /// </summary>
         protected override void OnResize(EventArgs e)
         {
+            base.OnResize(e);
+            Region old = this.Region;
             this.Region = null;
+            if (old != null)
+            {
+                old.Dispose();
+            }
             this.SetWindowRegion();
         }
 
         public void SetWindowRegion()
         {
-            System.Drawing.Drawing2D.GraphicsPath FormPath;
             Rectangle rect = new Rectangle(0, 0, this.Width, this.Height);
-            FormPath = this.GetRoundedRectPath(rect, 10);
-            this.Region = new Region(FormPath);
+            using (System.Drawing.Drawing2D.GraphicsPath FormPath = this.GetRoundedRectPath(rect, 10))
+            {
+                this.Region = new Region(FormPath);
+            }
         }
 
         /// <summary>

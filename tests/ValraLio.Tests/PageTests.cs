@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Windows.Forms;
 using Dallera.Product.Xunwa.Plugin.Core;
 using Dallera.Product.Xunwa.Plugin.Core.PhoneInformation;
@@ -81,6 +82,81 @@ namespace ValraLio.Tests
                 Assert.IsType(back, right.Controls[0]);
                 Assert.False(Const.IsOperatorPhone);
             });
+        }
+
+        /// <summary>A click on a menu button as the mouse gives it: the click, then the button released.</summary>
+        private static void Tap(Control root, string button)
+        {
+            Ui.Click(root, button);
+            Ui.Press(Ui.Named<xw_btn_normal>(root, button).Controls[0]);
+        }
+
+        [Fact]
+        public void MenuButtons_ClickedOffline_LoadTheirPagesOnceOnline()
+        {
+            Plug("P1", "os");
+            Choose("P1");
+            Const.ServerUrl = "http://127.0.0.1:9/";
+            InFrame(delegate (Panel right, List<Control> pages)
+            {
+                Control menu = Ui.Named<Panel>(right.Parent, "panel_left_menu");
+                Assert.IsType<xw_right_internet_unconnected>(right.Controls[0]);
+                Const.ServerUrl = W.Url;
+                Tap(menu, "xw_btn_flash");
+                Assert.IsType<xw_right_welcome>(right.Controls[0]);
+                Const.ServerUrl = "http://127.0.0.1:9/";
+                Tap(menu, "xw_btn_custom");
+                Assert.IsType<xw_right_internet_unconnected>(right.Controls[0]);
+                Const.ServerUrl = W.Url;
+                Tap(menu, "xw_btn_custom");
+                Assert.IsType<xw_right_ver_choose>(right.Controls[0]);
+                Const.ServerUrl = "http://127.0.0.1:9/";
+                Tap(menu, "xw_btn_flash");
+                Const.ServerUrl = W.Url;
+                Tap(menu, "xw_btn_flash");
+                Assert.IsType<xw_right_welcome>(right.Controls[0]);
+            });
+        }
+
+        /// <summary>An MTK phone above SDK 15 on the stable line: the stable line is hidden, so nothing is chosen for it.</summary>
+        [Fact]
+        public void VerChoose_WithTheStableLineHidden_AsksForAVersion()
+        {
+            Plug("P1", "os");
+            PhoneInfo phone = Choose("P1");
+            phone.IsMTKPhone = true;
+            phone.GaltetiaVersionType = "1";
+            InFrame(delegate (Panel right, List<Control> pages)
+            {
+                Show(right, new xw_right_ver_choose());
+                List<string> asked = new List<string>();
+                using (Ui.Answer(DialogResult.OK, asked))
+                {
+                    Ui.Click(right, "xw_btn_flash");
+                }
+                Assert.Equal("您还没有选择要刷的ROM版本", Assert.Single(asked));
+                Assert.IsType<xw_right_ver_choose>(right.Controls[0]);
+            });
+        }
+
+        [Fact]
+        public void WelcomeShare_OfAnUpToDatePhone_OpensTheSharePageWithTheTextAsTitle()
+        {
+            Plug("P1", "os");
+            Choose("P1").GaltetiaVersion = "4.1.1";
+            string log = Path.Combine(W.Root, "opened-urls.txt");
+            Environment.SetEnvironmentVariable("XDG_OPEN_LOG", log);
+            Environment.SetEnvironmentVariable("PATH", World.Stubs + ":" + Environment.GetEnvironmentVariable("PATH"));
+            InFrame(delegate (Panel right, List<Control> pages)
+            {
+                Assert.True(Ui.Named<Panel>(right, "panel_share").Visible);
+                Ui.Click(right, "xw_btn_tencent");
+                Ui.Until(() => File.Exists(log), 10, "the browser");
+            });
+            string url = Assert.Single(File.ReadAllLines(log));
+            Assert.StartsWith("http://share.v.t.qq.com/", url);
+            Assert.DoesNotContain(" ", url);
+            Assert.EndsWith("\r\n            不妨来试试吧！", Uri.UnescapeDataString(url.Substring(url.IndexOf("&title=") + 7)));
         }
 
         [Fact]

@@ -156,5 +156,25 @@ namespace ValraLio.Tests
             Assert.Contains("recovery: install /sdcard/update.zip", history);
             Assert.Contains("recovery: wipe /data", history);
         }
+
+        /// <summary>The upgrade path of a stock MTK phone with the data wipe: the 5 s step timer ticks while the wipe worker runs.</summary>
+        [Fact]
+        public void MtkUpgrade_WithDataWipe_WipesAndEndsOnTheFinishedPage()
+        {
+            Plug("P1", "mtk");
+            WithMain(delegate (Main main)
+            {
+                UntilPage(main, typeof(xw_right_default_flash), 30);
+                Const.Flash_PreStep = 2;
+                Const.FlashRomPacketName = "dev_Full";
+                Const.FlashIsDelData = true;
+                Right(main).Controls.Clear();
+                Right(main).Controls.Add(new xw_mtk_flash_rom(Dallera.Product.Xunwa.Plugin.Core.PhoneInformation.SystemConnectedPhones.Current.DevOSInfo));
+                UntilPage(main, typeof(xw_right_flash_finished), 180);
+            });
+            string history = PhoneFile("P1", "history");
+            Assert.Contains("recovery: install /sdcard/update.zip", history);
+            Assert.Contains("recovery: wipe /data", history);
+        }
     }
 }

@@ -182,12 +182,12 @@ namespace Dallera.Product.Xunwa.CommUC
             else
             {
                 // Pixels per unit; e.g. Width 431, range 0..100 gives 4.31 px, so a value of 50
-                // draws 215.5 px. The value is multiplied as is, not offset by CustomMinNum.
+                // draws 215.5 px. The value is counted from CustomMinNum.
                 width = (float)this.Width / (CustomMaxNum - CustomMinNum);
             }
 
             int height = this.Height;
-            float processWidth = value * width;
+            float processWidth = (value - CustomMinNum) * width;
 
 
 
@@ -209,7 +209,10 @@ namespace Dallera.Product.Xunwa.CommUC
 
                 // Each redraw starts from a fresh copy of the background, so a longer earlier bar
                 // doesn't stay visible under a shorter one.
-                pictureBox1.BackgroundImage = new Bitmap((Image)rmManager.GetObject("bg_progressbar"));
+                using (Image background = (Image)rmManager.GetObject("bg_progressbar"))
+                {
+                    pictureBox1.BackgroundImage = new Bitmap(background);
+                }
 
                 using (Graphics g = Graphics.FromImage(pictureBox1.BackgroundImage))
                 {
@@ -218,13 +221,15 @@ namespace Dallera.Product.Xunwa.CommUC
                         new Rectangle(0, 0, left_img.Width, this.Height),
                         GraphicsUnit.Pixel);
                     //进度中间 （进度总宽度 - 左边图片宽度 - 右边图片宽度 = 实际进度宽度
-                    TextureBrush texBrush = new TextureBrush(middle_img);
-                    // The middle image tiles between the two end caps. With 215.5 px of progress
-                    // and 5 px caps it fills 205.5 px starting at x = 5. ProcessLeftImage,
-                    // ProcessMiddleImage and ProcessRightImage must all be set before any positive
-                    // value is given.
-                    texBrush.WrapMode = WrapMode.Tile;
-                    g.FillRectangle(texBrush, new RectangleF(left_img.Width, 0, width - left_img.Width - right_img.Width, this.Height));
+                    using (TextureBrush texBrush = new TextureBrush(middle_img))
+                    {
+                        // The middle image tiles between the two end caps. With 215.5 px of
+                        // progress and 5 px caps it fills 205.5 px starting at x = 5.
+                        // ProcessLeftImage, ProcessMiddleImage and ProcessRightImage must all be
+                        // set before any positive value is given.
+                        texBrush.WrapMode = WrapMode.Tile;
+                        g.FillRectangle(texBrush, new RectangleF(left_img.Width, 0, width - left_img.Width - right_img.Width, this.Height));
+                    }
                     //进度右边
                     g.DrawImage(right_img, new RectangleF(width - right_img.Width, 0, right_img.Width, this.Height),
                         new RectangleF(0, 0, right_img.Width, this.Height),

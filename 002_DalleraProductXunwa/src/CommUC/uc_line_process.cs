@@ -92,10 +92,13 @@ namespace Dallera.Product.Xunwa.CommUC
                     this.BackgroundImage.Dispose();
                 // Each frame starts from a fresh dashed image, so a shorter fill after a reset
                 // does not leave the earlier, longer fill showing.
-                this.BackgroundImage = new Bitmap((Image)rmManager.GetObject("bg_dashed"));
-                using (Graphics g = Graphics.FromImage(this.BackgroundImage))
+                using (Image dashed = (Image)rmManager.GetObject("bg_dashed"))
                 {
-                    TextureBrush tBrush = new TextureBrush(CoverImage);
+                    this.BackgroundImage = new Bitmap(dashed);
+                }
+                using (Graphics g = Graphics.FromImage(this.BackgroundImage))
+                using (TextureBrush tBrush = new TextureBrush(CoverImage))
+                {
                     tBrush.WrapMode = System.Drawing.Drawing2D.WrapMode.Tile;
                     g.FillRectangle(tBrush, new RectangleF(0, 0, width, this.Height));
                 }

@@ -27,10 +27,17 @@ namespace Dallera.Product.Xunwa.CommUC
 
         /// <summary>
         /// This runs on the UI thread after DoWork finishes, so the form can be updated here;
-        /// mainfrm is set in ConnectPhone before the worker starts.
+        /// mainfrm is set in ConnectPhone before the worker starts. A phone that could not be read
+        /// is logged and shown as not connected.
         /// </summary>
         private void getphoneinfo_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (e.Error != null)
+            {
+                CommonFun.WriteErrorLog("读取手机信息:" + e.Error.ToString());
+                mainfrm.SetUIWithoutGetPhoneInfo();
+                return;
+            }
             mainfrm.SetCurrentPhone();
         }
 

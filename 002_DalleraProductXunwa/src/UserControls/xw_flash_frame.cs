@@ -297,9 +297,12 @@ namespace Dallera.Product.Xunwa.UserControls
         void CustomMouseUp(object sender, MouseEventArgs e)
         {
             xw_btn_normal currentbutton = (xw_btn_normal)((Label)sender).Parent;
-            // Recorded before repainting so the loop below can tell the new selection from the
-            // rest.
-            str_current_btn_down = currentbutton.Name;
+            // Recorded before repainting, unless the click ended on the offline page: that click
+            // selected nothing and can be repeated once the connection is back.
+            if (!(panel_right.Controls[0] is xw_right_internet_unconnected))
+            {
+                str_current_btn_down = currentbutton.Name;
+            }
             if (currentbutton.Name.Contains("flash"))
             {
                 currentbutton.BackgroundImage = flash_select;
@@ -349,13 +352,15 @@ namespace Dallera.Product.Xunwa.UserControls
         {
             // Skips the reload when this page is already selected. The first call from Load always
             // passes because the field starts empty. The selection is recorded only after LoadUI,
-            // so UpdateBtnState inside it still sees the previous selection.
+            // so UpdateBtnState inside it still sees the previous selection, and only when LoadUI
+            // was not stopped by the internet check, so the click can be repeated once online.
             if (str_current_btn_down == xw_btn_flash.Name.ToString())
             {
                 return;
             }
             //检查手机基本信息
-            LoadUI();
+            if (!LoadUI())
+                return;
             //选中菜单按钮
             xw_btn_flash.BackgroundImage = flash_select;
             //记录选中菜单名称
@@ -372,14 +377,14 @@ namespace Dallera.Product.Xunwa.UserControls
             {
                 return;
             }
+            // The selection is recorded only after the internet check, so a click made offline
+            // can be repeated once the connection is back.
+            if (!CheckIntnet())
+                return;
             //选中菜单按钮
             xw_btn_custom.BackgroundImage = custom_select;
             //记录选中菜单名称
             str_current_btn_down = xw_btn_custom.Name.ToString();
-            // The selection is recorded before the internet check, so when offline this button
-            // stays selected while the offline page shows.
-            if (!CheckIntnet())
-                return;
             xw_right_ver_choose xrvc = new xw_right_ver_choose();
             panel_right.Controls.Clear();
             panel_right.Controls.Add(xrvc);
@@ -411,11 +416,12 @@ namespace Dallera.Product.Xunwa.UserControls
         #endregion 切换内容
         #region 检查手机信息
 
-        private void LoadUI()
+        private bool LoadUI()
         {
-            // When offline, the offline page is shown and the button states are left as they were.
+            // When offline, the offline page is shown, the button states are left as they were and
+            // false is returned.
             if (!CheckIntnet())
-                return;
+                return false;
             #region 该机型不支持
 
             // Unsupported model: custom stays visible but disabled, patch is hidden, and the
@@ -431,7 +437,7 @@ namespace Dallera.Product.Xunwa.UserControls
                 // the selected image instead of the disabled one.
                 UpdateBtnState(xw_btn_custom.Name, true, false);
                 UpdateBtnState(xw_btn_patch.Name, false, false);
-                return;
+                return true;
             }
 
             #endregion
@@ -497,6 +503,7 @@ namespace Dallera.Product.Xunwa.UserControls
             }
 
             #endregion
+            return true;
         }
 
         #endregion 检查手机信息
@@ -558,10 +565,11 @@ namespace Dallera.Product.Xunwa.UserControls
         #region 外网未连通
         private Boolean CheckIntnet()
         {
-            // Replaces the right panel with the offline page. Callers must stop when this returns
-            // false.
+            // Replaces the right panel with the offline page, which clears the selection. Callers
+            // must stop when this returns false.
             if (!CommonFun.IsInternetConnected())
             {
+                str_current_btn_down = String.Empty;
                 xw_right_internet_unconnected xriu = new xw_right_internet_unconnected();
                 panel_right.Controls.Clear();
                 panel_right.Controls.Add(xriu);

@@ -341,7 +341,8 @@ namespace Dallera.Product.Xunwa.UserControls
         }
 
         /// <summary>
-        /// Without GaltetiaVersion, the root step runs on a worker guarded by timer_root_kill.
+        /// Without GaltetiaVersion, the root step runs on a worker guarded by timer_root_kill; a
+        /// step timer that ticks again while that worker still runs does not start it twice.
         /// Otherwise the whole sequence runs on the calling UI thread and blocks it for about 4 s.
         /// </summary>
         private void ClearData()
@@ -350,7 +351,10 @@ namespace Dallera.Product.Xunwa.UserControls
             {
                 this.timer_root_kill.Enabled = true;
                 this.timer_root_kill.Start();
-                this.DoubleClearData.RunWorkerAsync();
+                if (!this.DoubleClearData.IsBusy)
+                {
+                    this.DoubleClearData.RunWorkerAsync();
+                }
             }
             else
             {
@@ -424,6 +428,8 @@ namespace Dallera.Product.Xunwa.UserControls
                     // back here.
                     this.drom = new DownLoadRom(this.up_level);
                     this.drom.DownLoadRomPacket();
+                    // The speed of the fresh download is counted from its own start.
+                    this.DownLoadTime = 0;
                     this.lab_title.Text = "正在下载乐蛙ROM";
                     this.lab_title.TextAlign = ContentAlignment.MiddleCenter;
                     this.flash_processbar.ProcessValue = 4;

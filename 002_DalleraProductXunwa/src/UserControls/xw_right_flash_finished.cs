@@ -78,18 +78,18 @@ namespace Dallera.Product.Xunwa.UserControls
         private void OpenSina()
         {
             CommFun.OpenUrl("http://service.weibo.com/share/share.php?url=http%3A%2F%2Fwww.romsite.example/xunwa.html&pic=" +
-           "&title=" + sb.ToString() + "&appkey=&ralateUid=");
+           "&title=" + Uri.EscapeDataString(sb.ToString()) + "&appkey=&ralateUid=");
         }
 
         private void OpenTencent()
         {
-            CommFun.OpenUrl(" http://share.v.t.qq.com/index.php?c=share&a=index&url=http%3A%2F%2Fbbs.romsite.example" +
-            "&appkey=&title=" + sb.ToString());
+            CommFun.OpenUrl("http://share.v.t.qq.com/index.php?c=share&a=index&url=http%3A%2F%2Fbbs.romsite.example" +
+            "&appkey=&title=" + Uri.EscapeDataString(sb.ToString()));
         }
 
         private void OpenRenren()
         {
-            CommFun.OpenUrl("http://share.renren.com/share/buttonshare?link=http://bbs.romsite.example&title=" + sb.ToString());
+            CommFun.OpenUrl("http://share.renren.com/share/buttonshare?link=http://bbs.romsite.example&title=" + Uri.EscapeDataString(sb.ToString()));
         }
     }
 }

@@ -248,8 +248,9 @@ namespace Dallera.Product.Xunwa.UserControls
         private void FlashNewUpdate()
         {
             string _returnMsg = string.Empty;
-            // The update path treats the download half of the bar as already done.
-            flash_processbar.ProcessValue = 50;
+            // The update path treats the download half of the bar as already done; the bar is
+            // set on the UI thread.
+            this.Invoke(new MethodInvoker(delegate { flash_processbar.ProcessValue = 50; }));
             str_process = "pushing_rom";
             CallADB.ADBCommand.CallADB.Invoke(string.Format("push \"{0}\" {1}", str_rom_path, fileCardPath));
             CallADB.ADBCommand.CallADB.Invoke("remount");

@@ -554,12 +554,12 @@ namespace Dallera.Product.Xunwa.UserControls
             }
             
             
-            //默认选择当前版本
+            //默认选择当前版本 (a hidden stable line is not chosen)
             if (PhoneInformation.SystemConnectedPhones.Current.GaltetiaVersionType == "0")
             {
                 UpdateSelectItem(radio_dev_Full.Name);
             }
-            else
+            else if (panel_latest_stable.Visible)
             {
                 UpdateSelectItem(radio_stable_full.Name);
             }
@@ -638,6 +638,7 @@ namespace Dallera.Product.Xunwa.UserControls
                 UpdateSelectItem(radio_custom.Name);
                 this.IsSelectedItem = true;
             }
+            dialog.Dispose();
         }
     }
 }

@@ -117,18 +117,18 @@ namespace Dallera.Product.Xunwa.UserControls
 
         private void OpenSina()
         {
-            // Opens the default browser, with the share text from Load as the title.
-            CommFun.OpenUrl("http://service.weibo.com/share/share.php?url=http%3A%2F%2Fwww.phone-os-vendor.example/xunwa.html&pic=&title=" + sb.ToString() + "&appkey=&ralateUid=");
+            // Opens the default browser, with the share text from Load, URL-encoded, as the title.
+            CommFun.OpenUrl("http://service.weibo.com/share/share.php?url=http%3A%2F%2Fwww.phone-os-vendor.example/xunwa.html&pic=&title=" + Uri.EscapeDataString(sb.ToString()) + "&appkey=&ralateUid=");
         }
 
         private void OpenTencent()
         {
-            CommFun.OpenUrl(" http://share.v.t.qq.com/index.php?c=share&a=index&url=http%3A%2F%2Fbbs.phone-os-vendor.example&appkey=&title=" + sb.ToString());
+            CommFun.OpenUrl("http://share.v.t.qq.com/index.php?c=share&a=index&url=http%3A%2F%2Fbbs.phone-os-vendor.example&appkey=&title=" + Uri.EscapeDataString(sb.ToString()));
         }
 
         private void OpenRenren()
         {
-            CommFun.OpenUrl("http://share.renren.com/share/buttonshare?link=http://bbs.phone-os-vendor.example&title=" + sb.ToString());
+            CommFun.OpenUrl("http://share.renren.com/share/buttonshare?link=http://bbs.phone-os-vendor.example&title=" + Uri.EscapeDataString(sb.ToString()));
         }
     }
 }
