@@ -377,14 +377,14 @@ namespace Dallera.Product.Xunwa.UserControls
             {
                 return;
             }
-            // The selection is recorded only after the internet check, so a click made offline
-            // can be repeated once the connection is back.
-            if (!CheckIntnet())
-                return;
             //选中菜单按钮
             xw_btn_custom.BackgroundImage = custom_select;
             //记录选中菜单名称
             str_current_btn_down = xw_btn_custom.Name.ToString();
+            // When offline, CheckIntnet clears the selection again, so the click can be repeated
+            // once the connection is back.
+            if (!CheckIntnet())
+                return;
             xw_right_ver_choose xrvc = new xw_right_ver_choose();
             panel_right.Controls.Clear();
             panel_right.Controls.Add(xrvc);
