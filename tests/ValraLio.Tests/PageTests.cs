@@ -101,20 +101,21 @@ namespace ValraLio.Tests
             {
                 Control menu = Ui.Named<Panel>(right.Parent, "panel_left_menu");
                 Assert.IsType<xw_right_internet_unconnected>(right.Controls[0]);
-                Const.ServerUrl = W.Url;
-                Tap(menu, "xw_btn_flash");
-                Assert.IsType<xw_right_welcome>(right.Controls[0]);
-                Const.ServerUrl = "http://127.0.0.1:9/";
-                Tap(menu, "xw_btn_custom");
-                Assert.IsType<xw_right_internet_unconnected>(right.Controls[0]);
-                Const.ServerUrl = W.Url;
-                Tap(menu, "xw_btn_custom");
-                Assert.IsType<xw_right_ver_choose>(right.Controls[0]);
-                Const.ServerUrl = "http://127.0.0.1:9/";
-                Tap(menu, "xw_btn_flash");
-                Const.ServerUrl = W.Url;
-                Tap(menu, "xw_btn_flash");
-                Assert.IsType<xw_right_welcome>(right.Controls[0]);
+                // Each click: online or not, the menu button, the page it ends on.
+                var clicks = new[]
+                {
+                    Tuple.Create(true, "xw_btn_flash", typeof(xw_right_welcome)),
+                    Tuple.Create(false, "xw_btn_custom", typeof(xw_right_internet_unconnected)),
+                    Tuple.Create(true, "xw_btn_custom", typeof(xw_right_ver_choose)),
+                    Tuple.Create(false, "xw_btn_flash", typeof(xw_right_internet_unconnected)),
+                    Tuple.Create(true, "xw_btn_flash", typeof(xw_right_welcome)),
+                };
+                foreach (var click in clicks)
+                {
+                    Const.ServerUrl = click.Item1 ? W.Url : "http://127.0.0.1:9/";
+                    Tap(menu, click.Item2);
+                    Assert.IsType(click.Item3, right.Controls[0]);
+                }
             });
         }
 
