@@ -7,8 +7,8 @@
 set -euo pipefail
 here=$(cd "$(dirname "$0")" && pwd)
 root=$(dirname "$here")
-dotnet build "$root/002_DalleraProductXunwa" -c Release -v q -nologo >/dev/null
-out="$root/002_DalleraProductXunwa/bin/Release/net48"
+dotnet build "$root/DalleraProductXunwa" -c Release -v q -nologo >/dev/null
+out="$root/DalleraProductXunwa/bin/Release/net48"
 mkdir -p "$out/tools"
 ln -sf "$here/adb.py" "$out/tools/adb.exe"
 ln -sf "$here/fastboot.py" "$out/tools/fastboot.exe"

@@ -1,6 +1,6 @@
 /*
  * Stand-in for the native MTK flash tool mtk\GaltetiaFlashTool.dll that
- * 001_DalleraProduct/src/Xuwwa/Plugin/Core/MtkFlashHelper.cs imports. Built as
+ * DalleraProduct/src/Xuwwa/Plugin/Core/MtkFlashHelper.cs imports. Built as
  * mtk/libGaltetiaFlashTool.so and reached through a Mono <dllmap>.
  *
  * No phone is touched. A download started with startDownload walks, by the clock, the
