@@ -22,8 +22,7 @@ namespace Dallera.Product.Xunwa.UserControls
     public class xw_mtk_flash_rom : UserControl
     {
         /// <summary>
-        /// Same value as the timeout passed to setDownloadInfo and used as the starting value of
-        /// the DA countdown.
+        /// The timeout passed to setDownloadInfo, and the starting value of the DA countdown.
         /// </summary>
         private const int DAVPORTTIMEOUT = 90;
         private const string MTK_FLASH_STEP_PUSHING = "PUSHING";
@@ -87,7 +86,7 @@ namespace Dallera.Product.Xunwa.UserControls
             this.MtkUpRomTransport.DoWork += new DoWorkEventHandler(this.MtkUpRomTransport_DoWork);
             this.MtkUpRomTransport.WorkerSupportsCancellation = true;
             // Replaces the designer position of the title.
-            this.lab_title.Location = new Point(0x80, 0x60);
+            this.lab_title.Location = new Point(128, 96);
             this.DoubleClearData.DoWork += new DoWorkEventHandler(this.DoubleClearData_DoWork);
             this.DoubleClearData.RunWorkerCompleted += new RunWorkerCompletedEventHandler(this.DoubleClearData_RunWorkerCompleted);
             this.DoubleClearData.WorkerSupportsCancellation = true;
@@ -165,7 +164,7 @@ namespace Dallera.Product.Xunwa.UserControls
                         speed /= 1024.0;
                         // Integer division down to whole megabytes. Example: 157,286,400 bytes
                         // gives 150.
-                        fileDLsize = (fileDLsize / 0x400L) / 0x400L;
+                        fileDLsize = (fileDLsize / 1024L) / 1024L;
                         totalSize = (totalSize / 1024.0) / 1024.0;
                         this.label_show_velocity.Visible = (totalSize > 0.0) ? true : false;
                         this.label_show_velocity.Text = Convert.ToInt32(fileDLsize) + "M/" + Convert.ToInt32(totalSize) + "M ," + speed.ToString("F2") + "KB/s";
@@ -207,13 +206,13 @@ namespace Dallera.Product.Xunwa.UserControls
         private void DoubleClearData_DoWork(object sender, DoWorkEventArgs e)
         {
             ADBCommand.CallADB.Invoke("kill-server");
-            Thread.Sleep(0x7d0);
+            Thread.Sleep(2000);
             // IsEnd is set before "adb root" so that timer_root_kill starts counting toward
             // killing every adb process while the root call and its wait run.
             this.IsEnd = true;
             this.iend = 0;
             ADBCommand.CallADB.Invoke("root");
-            Thread.Sleep(0xbb8);
+            Thread.Sleep(3000);
         }
 
         /// <summary>
@@ -359,11 +358,11 @@ namespace Dallera.Product.Xunwa.UserControls
             else
             {
                 ADBCommand.CallADB.Invoke("kill-server");
-                Thread.Sleep(0x7d0);
+                Thread.Sleep(2000);
                 // "adb root" restarts the device daemon, so the server is restarted and the device
                 // listed again before /cache is written.
                 ADBCommand.CallADB.Invoke("root");
-                Thread.Sleep(0x7d0);
+                Thread.Sleep(2000);
                 ADBCommand.CallADB.Invoke("kill-server");
                 ADBCommand.CallADB.Invoke("devices");
                 ADBCommand.CallADB.Invoke("shell rm /cache/recovery/command");
@@ -441,7 +440,7 @@ namespace Dallera.Product.Xunwa.UserControls
             }
             this.xw_btn_flash_cancel.Visible = false;
             this.lab_title.Text = "正在刷入乐蛙ROM";
-            this.lab_keep_line.Location = new Point(this.lab_keep_line.Location.X, 0x7e);
+            this.lab_keep_line.Location = new Point(this.lab_keep_line.Location.X, 126);
             (this.FindForm() as Main).ChangeBackgroundImage(false);
             // Flash_PreStep 1 uses the MTK download-tool path. Any other value uses the recovery
             // upgrade path.
@@ -659,8 +658,8 @@ namespace Dallera.Product.Xunwa.UserControls
             this.xw_btn_flash_cancel.MouseleaveImage = Resources.bt_cancel_normal;
             this.xw_btn_flash_cancel.MouseUpImage = null;
             this.xw_btn_flash_cancel.Name = "xw_btn_flash_cancel";
-            this.xw_btn_flash_cancel.Size = new System.Drawing.Size(0xa2, 0x2a);
-            this.xw_btn_flash_cancel.TabIndex = 0x29;
+            this.xw_btn_flash_cancel.Size = new System.Drawing.Size(162, 42);
+            this.xw_btn_flash_cancel.TabIndex = 41;
             this.xw_btn_flash_cancel.Visible = false;
             // 
             // xw_mtk_flash_rom
@@ -787,10 +786,10 @@ namespace Dallera.Product.Xunwa.UserControls
             this.xw_btn_flash_cancel.Visible = false;
             this.strScatterFilePath = this.GetScatterFile();
             this.m_hDown = MtkFlashHelper.openDownload();
-            MtkFlashHelper.setDownloadInfo(this.m_hDown, this.strScatterFilePath, 90);
+            MtkFlashHelper.setDownloadInfo(this.m_hDown, this.strScatterFilePath, DAVPORTTIMEOUT);
             // Makes the install step continue into the data wipe.
             Const.FlashIsDelData = true;
-            this.lab_title.ForeColor = Color.FromArgb(0x4d, 0x5f, 0x7a);
+            this.lab_title.ForeColor = Color.FromArgb(77, 95, 122);
             this.flash_processbar.ProcessValue = 50;
             Application.DoEvents();
             this.timer_mtk_install.Enabled = true;
@@ -803,7 +802,7 @@ namespace Dallera.Product.Xunwa.UserControls
         /// </summary>
         private void MtkRomTransport_DoWork(object sender, DoWorkEventArgs e)
         {
-            this.mtk_flash_step = "PUSHING";
+            this.mtk_flash_step = MTK_FLASH_STEP_PUSHING;
             string str = ADBCommand.CallADB.Invoke("shell ls -l /sdcard/update.zip");
             // Any existing update.zip is removed first. Only one retry push follows if the file is
             // still missing.
@@ -836,9 +835,9 @@ namespace Dallera.Product.Xunwa.UserControls
             this.str_galtetia_uplevel_step = "up_pushing";
             str = ADBCommand.CallADB.Invoke("kill-server");
             ADBCommand.CallADB.Invoke("devices");
-            Thread.Sleep(0x7d0);
+            Thread.Sleep(2000);
             ADBCommand.CallADB.Invoke("shell rm /sdcard/update.zip");
-            Thread.Sleep(0x3e8);
+            Thread.Sleep(1000);
             string pushDir = "sdcard";
             str = ADBCommand.CallADB.Invoke("push \"" + this.str_rom_path + "\" /" + pushDir + "/update.zip");
             // When the first push output says "failure", there is one retry after restarting the
@@ -846,7 +845,7 @@ namespace Dallera.Product.Xunwa.UserControls
             if (str.ToLower().Contains("failure"))
             {
                 ADBCommand.CallADB.Invoke("kill-server");
-                Thread.Sleep(0x7d0);
+                Thread.Sleep(2000);
                 str = ADBCommand.CallADB.Invoke("push \"" + this.str_rom_path + "\" /" + pushDir + "/update.zip");
             }
             str = ADBCommand.CallADB.Invoke("devices");
@@ -876,19 +875,19 @@ namespace Dallera.Product.Xunwa.UserControls
             }
             string device = PhoneInformation.SystemConnectedPhones.Current.PhoneDevice.ToLower();
             ADBCommand.CallADB.Invoke("shell echo '--update_package=/" + updateDir + "/update.zip' >> /cache/recovery/command");
-            Thread.Sleep(0x7d0);
+            Thread.Sleep(2000);
             string commandFile = ADBCommand.CallADB.Invoke("shell ls -l /cache/recovery/command");
             if (commandFile.ToLower().Contains("no such file"))
             {
-                Thread.Sleep(0x3e8);
+                Thread.Sleep(1000);
                 ADBCommand.CallADB.Invoke("shell \"echo '--update_package=/" + pushDir + "/update.zip' >> /cache/recovery/command\"");
                 ADBCommand.CallADB.Invoke("shell ls -l /cache/recovery/command");
             }
             ADBCommand.CallADB.Invoke("reboot recovery");
             this.str_galtetia_uplevel_step = "up_installzip";
-            // Sdk must parse as an integer here. 0x10 is 16, so this wipe flag applies only below
-            // SDK 16 for the listed devices.
-            if (((device.Contains("g3") || device.Contains("v970")) || (device.Contains("jiayu_g2l") || device.Contains("n82l"))) && (Convert.ToInt32(PhoneInformation.SystemConnectedPhones.Current.Sdk) < 0x10))
+            // Sdk must parse as an integer here. This wipe flag applies only below SDK 16 for the
+            // listed devices.
+            if (((device.Contains("g3") || device.Contains("v970")) || (device.Contains("jiayu_g2l") || device.Contains("n82l"))) && (Convert.ToInt32(PhoneInformation.SystemConnectedPhones.Current.Sdk) < 16))
             {
                 Const.FlashIsDelData = true;
             }
@@ -899,10 +898,10 @@ namespace Dallera.Product.Xunwa.UserControls
             CommonFun.WriteErrorLog("GET-ROOT");
             ADBCommand.CallADB.Invoke("kill-server");
             ADBCommand.CallADB.Invoke("devices");
-            Thread.Sleep(0x7d0);
+            Thread.Sleep(2000);
             this.IsEnd = true;
             ADBCommand.CallADB.Invoke("root");
-            Thread.Sleep(0xbb8);
+            Thread.Sleep(3000);
             ADBCommand.CallADB.Invoke("devices");
         }
 
@@ -920,7 +919,7 @@ namespace Dallera.Product.Xunwa.UserControls
         private void StartToFlash()
         {
             ADBCommand.CallADB.Invoke("kill-server");
-            Thread.Sleep(0x3e8);
+            Thread.Sleep(1000);
             ADBCommand.CallADB.Invoke("devices");
             // The old command file is removed so that the appending echo below starts a fresh
             // file. mkdir covers a missing directory.
@@ -938,18 +937,18 @@ namespace Dallera.Product.Xunwa.UserControls
             {
                 sdcardDir = "sdcard";
             }
-            Thread.Sleep(0x3e8);
+            Thread.Sleep(1000);
             ADBCommand.CallADB.Invoke("shell \"echo '--update_package=/" + sdcardDir + "/update.zip' >> /cache/recovery/command\"");
-            Thread.Sleep(0x7d0);
+            Thread.Sleep(2000);
             string commandFile = ADBCommand.CallADB.Invoke("shell ls -l /cache/recovery/command");
             if (commandFile.ToLower().Contains("no such file"))
             {
-                Thread.Sleep(0x3e8);
+                Thread.Sleep(1000);
                 ADBCommand.CallADB.Invoke("shell \"echo '--update_package=/" + sdcardDir + "/update.zip' >> /cache/recovery/command\"");
                 ADBCommand.CallADB.Invoke("shell ls -l /cache/recovery/command");
             }
             ADBCommand.CallADB.Invoke("reboot recovery");
-            Thread.Sleep(0x3e8);
+            Thread.Sleep(1000);
             CommonFun.WriteErrorLog("---WRITE COMMAND OVER---");
             // The step is set last, so the install wait starts only after the reboot to recovery
             // has been issued.
@@ -1015,8 +1014,8 @@ namespace Dallera.Product.Xunwa.UserControls
                     if (this.CheckDevices())
                     {
                         this.lab_title.Text = "继续刷入乐蛙ROM";
-                        this.lab_title.Height = 0x1c;
-                        this.lab_title.ForeColor = Color.FromArgb(0x4d, 0x5f, 0x7a);
+                        this.lab_title.Height = 28;
+                        this.lab_title.ForeColor = Color.FromArgb(77, 95, 122);
                         Application.DoEvents();
                         this.lab_keep_line.Visible = false;
                         this.panel_desc_tip.Visible = true;
@@ -1028,7 +1027,7 @@ namespace Dallera.Product.Xunwa.UserControls
                         if (((str.Contains("dakele") || str.Contains("n820")) && (sdk == "15")) || str.Contains("v970"))
                         {
                             ADBCommand.CallADB.Invoke("reboot recovery");
-                            Thread.Sleep(0x7d0);
+                            Thread.Sleep(2000);
                             if (this.CheckDevices(string.Empty))
                             {
                                 this.mtk_flash_step = "PREWRITTINGCOMMAND";
@@ -1100,7 +1099,7 @@ namespace Dallera.Product.Xunwa.UserControls
                     break;
                 }
                 case "CLEARDATA":
-                    if (this.flash_processbar.ProcessValue < 0x62)
+                    if (this.flash_processbar.ProcessValue < 98)
                     {
                         this.flash_processbar.ProcessValue++;
                     }
@@ -1127,9 +1126,9 @@ namespace Dallera.Product.Xunwa.UserControls
             switch (this.status)
             {
                 case MtkFlashHelper.MTKDownloadStatus.DS_DOWNLOADING:
-                    this.lab_title.Height = 0x1c;
+                    this.lab_title.Height = 28;
                     this.lab_title.Text = "继续刷入乐蛙ROM";
-                    this.lab_title.ForeColor = Color.FromArgb(0x4d, 0x5f, 0x7a);
+                    this.lab_title.ForeColor = Color.FromArgb(77, 95, 122);
                     this.lab_keep_line.Visible = true;
                     this.m_nDATicker = -1;
                     break;
@@ -1137,9 +1136,9 @@ namespace Dallera.Product.Xunwa.UserControls
                 case MtkFlashHelper.MTKDownloadStatus.DS_WAITDEVICE:
                     if ((PhoneInformation.SystemConnectedPhones.Current.Sdk == "16") && string.IsNullOrEmpty(PhoneInformation.SystemConnectedPhones.Current.GaltetiaVersion))
                     {
-                        this.lab_title.ForeColor = Color.FromArgb(0xf9, 0x79, 0x7a);
+                        this.lab_title.ForeColor = Color.FromArgb(249, 121, 122);
                         this.lab_title.Text = "请您先断开USB连接,关机并取下电池,\r\n然后放回电池并重新连接USB数据线至电脑";
-                        this.lab_title.Height = 0x38;
+                        this.lab_title.Height = 56;
                         this.lab_keep_line.Visible = false;
                     }
                     else if (!string.IsNullOrEmpty(this.str_vid_pid) && this.CheckDevices())
@@ -1168,18 +1167,18 @@ namespace Dallera.Product.Xunwa.UserControls
                     if (PhoneInformation.SystemConnectedPhones.Current.Sdk.Equals("17"))
                     {
                         this.lab_title.Text = "请您先断开USB连接,按手机电源键直至出现开机画面然后重新连接USB数据线至电脑";
-                        this.lab_title.Height = 0x38;
+                        this.lab_title.Height = 56;
                         this.lab_keep_line.Visible = false;
                     }
                     else
                     {
                         this.lab_keep_line.Visible = true;
-                        this.lab_title.Height = 0x1c;
+                        this.lab_title.Height = 28;
                         this.lab_title.Text = "请手动按手机电源键直至出现开机画面";
                         this.lab_keep_line.Text = "同时不要断开数据线";
                     }
-                    this.lab_title.ForeColor = Color.FromArgb(0xf9, 0x79, 0x7a);
-                    this.lab_keep_line.Location = new Point(this.lab_keep_line.Location.X, 0x7e);
+                    this.lab_title.ForeColor = Color.FromArgb(249, 121, 122);
+                    this.lab_keep_line.Location = new Point(this.lab_keep_line.Location.X, 126);
                     FlashWindow.FlashIt(this.FindForm().Owner.Handle);
                     // Both MTK driver entries are removed only when this run installed one. After
                     // that the phone is awaited in normal boot.
@@ -1193,12 +1192,12 @@ namespace Dallera.Product.Xunwa.UserControls
 
                 case MtkFlashHelper.MTKDownloadStatus.DS_WAITDAVCOM:
                 {
-                    // -2 seeds the countdown at 90 (the same as DAVPORTTIMEOUT), and any other
-                    // negative value starts it at 0. Each tick takes off 2. Example: -2 becomes 88
+                    // -2 seeds the countdown at DAVPORTTIMEOUT (90), and any other negative value
+                    // starts it at 0. Each tick takes off 2. Example: -2 becomes 88
                     // on the first tick, and 0 becomes -2.
                     if (this.m_nDATicker == -2)
                     {
-                        this.m_nDATicker = 90;
+                        this.m_nDATicker = DAVPORTTIMEOUT;
                     }
                     else if (this.m_nDATicker < 0)
                     {
@@ -1258,7 +1257,7 @@ namespace Dallera.Product.Xunwa.UserControls
                     break;
 
                 case "up_writting":
-                    if (this.flash_processbar.ProcessValue < 0x4b)
+                    if (this.flash_processbar.ProcessValue < 75)
                     {
                         this.flash_processbar.ProcessValue += 2;
                     }
@@ -1286,7 +1285,7 @@ namespace Dallera.Product.Xunwa.UserControls
                     break;
 
                 case "CLEARDATA":
-                    if (this.flash_processbar.ProcessValue < 0x62)
+                    if (this.flash_processbar.ProcessValue < 98)
                     {
                         this.flash_processbar.ProcessValue++;
                     }
@@ -1307,11 +1306,11 @@ namespace Dallera.Product.Xunwa.UserControls
         {
             this.IsWrittingCMD = true;
             ADBCommand.CallADB.Invoke("kill-server");
-            Thread.Sleep(0x7d0);
+            Thread.Sleep(2000);
             this.IsEnd = true;
             this.iend = 0;
             ADBCommand.CallADB.Invoke("root");
-            Thread.Sleep(0x7d0);
+            Thread.Sleep(2000);
         }
 
         private void WriteFlashCommand_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
@@ -1359,8 +1358,8 @@ namespace Dallera.Product.Xunwa.UserControls
                 this.dt.Start();
             }
             // This layout runs after all three branches.
-            this.lab_keep_line.Location = new Point(this.lab_keep_line.Location.X, 0x7e);
-            this.lab_title.ForeColor = Color.FromArgb(0x4d, 0x5f, 0x7a);
+            this.lab_keep_line.Location = new Point(this.lab_keep_line.Location.X, 126);
+            this.lab_title.ForeColor = Color.FromArgb(77, 95, 122);
             this.flash_processbar.Visible = true;
             this.lab_keep_line.Visible = true;
             CommFun.SetSoftFont(this.Controls);
