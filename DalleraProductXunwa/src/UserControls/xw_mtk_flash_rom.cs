@@ -323,7 +323,7 @@ namespace Dallera.Product.Xunwa.UserControls
                     parentPanel.Controls.Add(choose);
                     return;
                 }
-                case 3:
+                case FlashSteps.Step3_DownLoadAndCheckPackage:
                 {
                     parent.UpdateBtnState("custom", true, true);
                     parent.UpdateBtnState("flash", true, true);

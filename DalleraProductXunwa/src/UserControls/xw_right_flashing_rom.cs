@@ -306,7 +306,7 @@ namespace Dallera.Product.Xunwa.UserControls
                         parentPanel.Controls.Clear();
                         parentPanel.Controls.Add(rv);
                         break;
-                    case 3:
+                    case FlashSteps.Step3_DownLoadAndCheckPackage:
                         xw_right_welcome rw = new xw_right_welcome();
                         parentPanel.Controls.Clear();
                         parentPanel.Controls.Add(rw);

@@ -58,7 +58,7 @@ namespace Dallera.Product.Xunwa.UserControls
                     parent.Controls.Clear();
                     parent.Controls.Add(Verchoose);
                     break;
-                case 3:
+                case FlashSteps.Step3_DownLoadAndCheckPackage:
                     UserControls.xw_right_welcome Welcome = new UserControls.xw_right_welcome();
                     parent.Controls.Clear();
                     parent.Controls.Add(Welcome);

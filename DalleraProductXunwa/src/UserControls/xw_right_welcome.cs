@@ -107,7 +107,7 @@ namespace Dallera.Product.Xunwa.UserControls
             }
             // The flash step is set before the checking control is added, so that control can read
             // it.
-            Const.Flash_PreStep = FlashSteps.Step2_DownLaodAndCheckPackage;
+            Const.Flash_PreStep = FlashSteps.Step3_DownLoadAndCheckPackage;
             rightpanel.Controls.Clear();
             rightpanel.Controls.Add(checkingpart);
             // Lets the newly added control paint before this handler returns.

@@ -5,6 +5,6 @@ namespace Dallera.Product.Xunwa.Plugin.Core
     /// </summary>
     public static class FlashSteps
     {
-        public const int Step2_DownLaodAndCheckPackage = 3;
+        public const int Step3_DownLoadAndCheckPackage = 3;
     }
 }
