@@ -47,12 +47,11 @@ namespace Dallera.Product.Xunwa
         }
 
         /// <summary>
-        /// Arc box is radius wide, so radius 10 gives a 10 px corner curve, i.e. a 5 px rounding.
+        /// Arc box is diameter wide, so 10 gives a 10 px corner curve, i.e. a 5 px rounding.
         /// Corners are added clockwise from top-left so the arcs join into one outline.
         /// </summary>
-        private System.Drawing.Drawing2D.GraphicsPath GetRoundedRectPath(Rectangle rect, int radius)
+        private System.Drawing.Drawing2D.GraphicsPath GetRoundedRectPath(Rectangle rect, int diameter)
         {
-            int diameter = radius;
             Rectangle arcRect = new Rectangle(rect.Location, new Size(diameter, diameter));
             System.Drawing.Drawing2D.GraphicsPath path = new System.Drawing.Drawing2D.GraphicsPath();
             // 左上角

@@ -132,16 +132,15 @@ namespace Dallera.Product.Xunwa
         {
             GraphicsPath FormPath = new GraphicsPath();
             Rectangle Rect = new Rectangle(0, 0, this.Width, this.Height);
-            // The radius value is used as the side of each corner arc's box. So 10 gives corners
+            // 10 is the side of each corner arc's box, the arc's diameter. So 10 gives corners
             // of 5 px radius, with boxes at (0,0), (790,0), (790,485) and (0,485) for an 800x495
             // form.
             FormPath = GetRoundedRectPath(Rect, 10);
             this.Region = new Region(FormPath);
         }
 
-        private GraphicsPath GetRoundedRectPath(Rectangle rect, int radius)
+        private GraphicsPath GetRoundedRectPath(Rectangle rect, int diameter)
         {
-            int diameter = radius;
             Rectangle arcRect = new Rectangle(rect.Location, new Size(diameter, diameter));
             GraphicsPath path = new GraphicsPath();
 
@@ -662,10 +661,10 @@ namespace Dallera.Product.Xunwa
 
             try
             {
-                Process[] updater = Process.GetProcessesByName("ValraLio");
+                Process[] instances = Process.GetProcessesByName("ValraLio");
                 // Counts running processes with this name, this one included. More than one means
                 // another copy is running. The exit happens only on OK.
-                if (updater.Length > 1)
+                if (instances.Length > 1)
                 {
                     
                     if (DialogResult.OK == CommFun.ShowDialog(this.FindForm(), "提示", "晨星一键刷机正在运行", CommFun.ButtonType.OK))

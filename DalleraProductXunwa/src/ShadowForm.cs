@@ -16,6 +16,7 @@ namespace Dallera.Product.Xunwa
         private const int WS_MINIMIZEBOX = 0x00020000;
         private const int WS_MAXIMIZEBOX = 0x00010000;
         private const int WS_SYSMENU = 0x00080000;
+        private const int WS_EX_LAYERED = 0x00080000;
         private const int CS_DBLCLKS = 0x0008;        
 
         public MouseEventHandler DoEvent;
@@ -70,7 +71,7 @@ namespace Dallera.Product.Xunwa
                 // Style is replaced rather than combined, so the base caption and border styles
                 // are dropped.
                 cp.Style = (int)(WS_CLIPCHILDREN | WS_MINIMIZEBOX | WS_MAXIMIZEBOX | WS_SYSMENU);
-                cp.ExStyle |= WS_SYSMENU;
+                cp.ExStyle |= WS_EX_LAYERED;
                 cp.ClassStyle = CS_DBLCLKS;
                 return cp;
             }

@@ -444,7 +444,7 @@ namespace Dallera.Product.Xunwa.UserControls
 
             #region 该机型支持
           // 获取手机型号显示
-            String newphonename = PhoneInformation.SystemConnectedPhones.Current.PhoneDevice.ToString().Trim();
+            String phonedevice = PhoneInformation.SystemConnectedPhones.Current.PhoneDevice.ToString().Trim();
 
                 #region 原厂系统默认界面
                 // A non-empty GaltetiaVersion shows the welcome page and leaves the menu buttons
@@ -474,7 +474,7 @@ namespace Dallera.Product.Xunwa.UserControls
                     {
                         // Case-insensitive substring test. A model name that appears anywhere in
                         // the list text, even inside a longer entry, selects the online page.
-                        if (Const.FirstFlashOnlinePhoneList.ToUpper().Contains(newphonename.ToUpper()))
+                        if (Const.FirstFlashOnlinePhoneList.ToUpper().Contains(phonedevice.ToUpper()))
                         {
                             xw_right_online_flash xrof = new xw_right_online_flash();
                             panel_right.Controls.Clear();

@@ -57,7 +57,7 @@ namespace Dallera.Product.Xunwa.UserControls
         private BackgroundWorker Root = new BackgroundWorker();
         private BackgroundWorker WriteFlashCommand = new BackgroundWorker();
         public string strScatterFilePath = string.Empty;
-        private int i;
+        private int skippedTicks;
         private int m_hDown;
         private int m_nDATicker;
         private bool MTKDriversIsInstalled;
@@ -121,9 +121,9 @@ namespace Dallera.Product.Xunwa.UserControls
         private void dt_Tick(object sender, EventArgs e)
         {
             // The first two ticks are skipped, so timing starts on the third tick.
-            if (this.i < 2)
+            if (this.skippedTicks < 2)
             {
-                this.i++;
+                this.skippedTicks++;
             }
             else
             {
@@ -254,24 +254,24 @@ namespace Dallera.Product.Xunwa.UserControls
         /// </summary>
         private bool CheckDevices()
         {
-            bool flag = false;
-            string str = ADBCommand.CallADB.Invoke("devices").ToLower();
-            if ((((string.IsNullOrEmpty(str) || str.Contains("not found")) || (str.Contains("error: protocol fault") || str.Contains("adb server is out of date"))) || ((str.Contains("adb server didn't ack") || str.Contains("failed")) || str.Contains("failed"))) || str.Contains("failed"))
+            bool result = false;
+            string output = ADBCommand.CallADB.Invoke("devices").ToLower();
+            if ((((string.IsNullOrEmpty(output) || output.Contains("not found")) || (output.Contains("error: protocol fault") || output.Contains("adb server is out of date"))) || ((output.Contains("adb server didn't ack") || output.Contains("failed")) || output.Contains("failed"))) || output.Contains("failed"))
             {
-                return flag;
+                return result;
             }
-            if (str.Contains("offline"))
+            if (output.Contains("offline"))
             {
-                str = ADBCommand.CallADB.Invoke("kill-server");
-                return flag;
+                output = ADBCommand.CallADB.Invoke("kill-server");
+                return result;
             }
-            str = ADBCommand.CallADB.Invoke("devices");
-            str = ADBCommand.CallADB.Invoke("shell getprop ro.product.device").ToLower();
-            if (!((string.IsNullOrEmpty(str) || str.Contains("not found")) || ((str.Contains("offline") || str.Contains("failed")) || str.Contains("failed"))))
+            output = ADBCommand.CallADB.Invoke("devices");
+            output = ADBCommand.CallADB.Invoke("shell getprop ro.product.device").ToLower();
+            if (!((string.IsNullOrEmpty(output) || output.Contains("not found")) || ((output.Contains("offline") || output.Contains("failed")) || output.Contains("failed"))))
             {
-                flag = true;
+                result = true;
             }
-            return flag;
+            return result;
         }
 
         /// <summary>
@@ -803,16 +803,16 @@ namespace Dallera.Product.Xunwa.UserControls
         private void MtkRomTransport_DoWork(object sender, DoWorkEventArgs e)
         {
             this.mtk_flash_step = MTK_FLASH_STEP_PUSHING;
-            string str = ADBCommand.CallADB.Invoke("shell ls -l /sdcard/update.zip");
+            string output = ADBCommand.CallADB.Invoke("shell ls -l /sdcard/update.zip");
             // Any existing update.zip is removed first. Only one retry push follows if the file is
             // still missing.
-            if (!str.ToLower().Contains("no such file"))
+            if (!output.ToLower().Contains("no such file"))
             {
                 ADBCommand.CallADB.Invoke("shell rm /sdcard/update.zip");
             }
             ADBCommand.CallADB.Invoke("push \"" + this.str_rom_path + "\" /sdcard/update.zip");
-            str = ADBCommand.CallADB.Invoke("shell ls -l /sdcard/update.zip");
-            if (str.ToLower().Contains("no such file"))
+            output = ADBCommand.CallADB.Invoke("shell ls -l /sdcard/update.zip");
+            if (output.ToLower().Contains("no such file"))
             {
                 ADBCommand.CallADB.Invoke("push \"" + this.str_rom_path + "\" /sdcard/update.zip");
             }
@@ -831,34 +831,34 @@ namespace Dallera.Product.Xunwa.UserControls
         /// </summary>
         private void MtkUpRomTransport_DoWork(object sender, DoWorkEventArgs e)
         {
-            string str = string.Empty;
+            string output = string.Empty;
             this.str_galtetia_uplevel_step = "up_pushing";
-            str = ADBCommand.CallADB.Invoke("kill-server");
+            output = ADBCommand.CallADB.Invoke("kill-server");
             ADBCommand.CallADB.Invoke("devices");
             Thread.Sleep(2000);
             ADBCommand.CallADB.Invoke("shell rm /sdcard/update.zip");
             Thread.Sleep(1000);
             string pushDir = "sdcard";
-            str = ADBCommand.CallADB.Invoke("push \"" + this.str_rom_path + "\" /" + pushDir + "/update.zip");
+            output = ADBCommand.CallADB.Invoke("push \"" + this.str_rom_path + "\" /" + pushDir + "/update.zip");
             // When the first push output says "failure", there is one retry after restarting the
             // adb server.
-            if (str.ToLower().Contains("failure"))
+            if (output.ToLower().Contains("failure"))
             {
                 ADBCommand.CallADB.Invoke("kill-server");
                 Thread.Sleep(2000);
-                str = ADBCommand.CallADB.Invoke("push \"" + this.str_rom_path + "\" /" + pushDir + "/update.zip");
+                output = ADBCommand.CallADB.Invoke("push \"" + this.str_rom_path + "\" /" + pushDir + "/update.zip");
             }
-            str = ADBCommand.CallADB.Invoke("devices");
-            str = ADBCommand.CallADB.Invoke("shell ls -l /sdcard/update.zip");
+            output = ADBCommand.CallADB.Invoke("devices");
+            output = ADBCommand.CallADB.Invoke("shell ls -l /sdcard/update.zip");
             int attempt = 0;
             // At most three more pushes are made while update.zip is reported missing. The code
             // goes on to write the recovery command even if the file is still absent.
-            while (str.ToLower().Contains("no such file"))
+            while (output.ToLower().Contains("no such file"))
             {
                 attempt++;
                 CommonFun.WriteErrorLog("PUSH UPDATEZIP TO SDCARD-->[" + attempt.ToString() + "]");
-                str = ADBCommand.CallADB.Invoke("push \"" + this.str_rom_path + "\" /sdcard/update.zip");
-                str = ADBCommand.CallADB.Invoke("shell ls -l /sdcard/update.zip");
+                output = ADBCommand.CallADB.Invoke("push \"" + this.str_rom_path + "\" /sdcard/update.zip");
+                output = ADBCommand.CallADB.Invoke("shell ls -l /sdcard/update.zip");
                 if (attempt >= 3)
                 {
                     break;
@@ -1019,12 +1019,12 @@ namespace Dallera.Product.Xunwa.UserControls
                         Application.DoEvents();
                         this.lab_keep_line.Visible = false;
                         this.panel_desc_tip.Visible = true;
-                        string str = PhoneInformation.SystemConnectedPhones.Current.PhoneDevice.ToLower();
+                        string device = PhoneInformation.SystemConnectedPhones.Current.PhoneDevice.ToLower();
                         string sdk = PhoneInformation.SystemConnectedPhones.Current.Sdk;
                         // These devices get one extra reboot to recovery. The step advances only
                         // once the device list answers again afterwards; otherwise this check
                         // repeats on the next tick.
-                        if (((str.Contains("dakele") || str.Contains("n820")) && (sdk == "15")) || str.Contains("v970"))
+                        if (((device.Contains("dakele") || device.Contains("n820")) && (sdk == "15")) || device.Contains("v970"))
                         {
                             ADBCommand.CallADB.Invoke("reboot recovery");
                             Thread.Sleep(2000);

@@ -533,12 +533,12 @@ namespace Dallera.Product.Xunwa.UserControls
                 lab_stable_full_size.Text = "v" + stable_os_info.NewVersion + "  (" + stable_os_info.FullPackSize + ")";
             }
 
-            string leawaversion = string.Empty;
+            string galtetiaVersion = string.Empty;
             if (PhoneInformation.SystemConnectedPhones.Current.GaltetiaVersion != null)
             {
-                leawaversion = PhoneInformation.SystemConnectedPhones.Current.GaltetiaVersion.ToString();
+                galtetiaVersion = PhoneInformation.SystemConnectedPhones.Current.GaltetiaVersion.ToString();
             }
-            label_current_ver.Text = "您当前的版本是" + ((PhoneInformation.SystemConnectedPhones.Current.GaltetiaVersionType == "0") ? "开发版" : "稳定版") + " v" + leawaversion;
+            label_current_ver.Text = "您当前的版本是" + ((PhoneInformation.SystemConnectedPhones.Current.GaltetiaVersionType == "0") ? "开发版" : "稳定版") + " v" + galtetiaVersion;
 
             if (Plugin.Core.Const.FlashIsDelData == true)
             {
