@@ -130,12 +130,11 @@ namespace Dallera.Product.Xunwa
 
         public void SetWindowRegion()
         {
-            GraphicsPath FormPath = new GraphicsPath();
             Rectangle Rect = new Rectangle(0, 0, this.Width, this.Height);
             // 10 is the side of each corner arc's box, the arc's diameter. So 10 gives corners
             // of 5 px radius, with boxes at (0,0), (790,0), (790,485) and (0,485) for an 800x495
             // form.
-            FormPath = GetRoundedRectPath(Rect, 10);
+            GraphicsPath FormPath = GetRoundedRectPath(Rect, 10);
             this.Region = new Region(FormPath);
         }
 
@@ -492,7 +491,6 @@ namespace Dallera.Product.Xunwa
             // caller.
             IsPhoneConnected = true;
 
-            string deviceName = Dallera.Product.Xunwa.Plugin.Core.PhoneInformation.SystemConnectedPhones.Current.PhoneModel.ToLower();
             lab_conn_phone.Text = "已连接：  " + Dallera.Product.Xunwa.Plugin.Core.PhoneInformation.SystemConnectedPhones.Current.PhoneModel;
 
             xw_flash_frame flash_frame = new xw_flash_frame();

@@ -41,7 +41,6 @@ namespace Dallera.Product.Xunwa
         {
             this.WindowState = FormWindowState.Normal;
             MouseDown += new MouseEventHandler(ShadowForm_MouseDown);
-            System.Resources.ResourceManager rm = Properties.Resources.ResourceManager;
             this.SetBits(bitmap);
         }
 
@@ -70,7 +69,7 @@ namespace Dallera.Product.Xunwa
                 CreateParams cp = base.CreateParams;
                 // Style is replaced rather than combined, so the base caption and border styles
                 // are dropped.
-                cp.Style = (int)(WS_CLIPCHILDREN | WS_MINIMIZEBOX | WS_MAXIMIZEBOX | WS_SYSMENU);
+                cp.Style = WS_CLIPCHILDREN | WS_MINIMIZEBOX | WS_MAXIMIZEBOX | WS_SYSMENU;
                 cp.ExStyle |= WS_EX_LAYERED;
                 cp.ClassStyle = CS_DBLCLKS;
                 return cp;

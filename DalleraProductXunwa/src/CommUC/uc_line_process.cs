@@ -80,8 +80,7 @@ namespace Dallera.Product.Xunwa.CommUC
             int height = this.Height;
             // Fill width is value times the cover image's width, so CoverImage must be set before
             // Start becomes true.
-            float weith1 = value * CoverImage.Width;
-            this.DrawProcess(weith1, height);
+            this.DrawProcess(value * CoverImage.Width, height);
         }
         private void DrawProcess(float width, int height)
         {

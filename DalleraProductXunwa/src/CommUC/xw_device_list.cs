@@ -50,10 +50,10 @@ namespace Dallera.Product.Xunwa.CommUC
         {
             foreach (var item in SystemConnectedPhones.ConnectedPhones)
             {
-                if (item.Value.ToString() == str_sel_item)
+                if (item.Value == str_sel_item)
                 {
                     // The device name must be set before GetPhoneInfoByDevice runs.
-                    Const.CurrentDeviceName = item.Key.ToString();
+                    Const.CurrentDeviceName = item.Key;
                     SystemConnectedPhones.Current = new GetPhoneInfo().GetPhoneInfoByDevice();
                     break;
                 }
@@ -85,8 +85,8 @@ namespace Dallera.Product.Xunwa.CommUC
                     xw_btn_normal xwNormal = new xw_btn_normal();
                     // The button's Name carries the phone's value text, and StartToConn reads it
                     // back to pick the phone.
-                    xwNormal.Name = item.Value.ToString();
-                    xwNormal.ButtonText = item.Value.ToString();
+                    xwNormal.Name = item.Value;
+                    xwNormal.ButtonText = item.Value;
                     xwNormal.Height = itemheight ;
                     xwNormal.Width = itemwidth;
                     xwNormal.Location = new Point(left, top + itemheight * i);
@@ -118,7 +118,7 @@ namespace Dallera.Product.Xunwa.CommUC
             {
                 foreach (var item in SystemConnectedPhones.ConnectedPhones)
                 {
-                    ConnectPhone(item.Value.ToString());
+                    ConnectPhone(item.Value);
                 }
             }
 
@@ -147,7 +147,7 @@ namespace Dallera.Product.Xunwa.CommUC
         {
             Label lab = (Label)sender;
             xw_btn_normal parent = (xw_btn_normal)lab.Parent;
-            ConnectPhone(parent.Name.ToString());
+            ConnectPhone(parent.Name);
         }
 
         private void ConnectPhone(string phonemodel)

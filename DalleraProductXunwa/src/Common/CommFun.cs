@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using System.Drawing;
 
-using XP = Dallera.Product.Xunwa.Plugin.Core;
 using Dallera.Product.Xunwa.Plugin.Core;
 
 namespace Dallera.Product.Xunwa.Common

@@ -237,7 +237,6 @@ namespace Dallera.Product.Xunwa.Common
             OSUpGradeInfo gradeInfo = null;
             string deviceName = SystemConnectedPhones.Current.PhoneDevice;
             string deviceVer = SystemConnectedPhones.Current.GaltetiaVersion;
-            string deviceVerType = SystemConnectedPhones.Current.GaltetiaVersionType;
             string isMustBeFull = "0";
             switch (Const.Flash_PreStep)
             {
@@ -250,8 +249,7 @@ namespace Dallera.Product.Xunwa.Common
                         // full pack.
                         isMustBeFull = "1";
                     }
-                    GetOSUpGradeInfo getinst = new GetOSUpGradeInfo(deviceName, deviceVer, isMustBeFull);
-                    gradeInfo = getinst.UpLevelInfo;
+                    gradeInfo = new GetOSUpGradeInfo(deviceName, deviceVer, isMustBeFull).UpLevelInfo;
                     break;
             }
             return gradeInfo;

@@ -354,7 +354,7 @@ namespace Dallera.Product.Xunwa.UserControls
             // passes because the field starts empty. The selection is recorded only after LoadUI,
             // so UpdateBtnState inside it still sees the previous selection, and only when LoadUI
             // was not stopped by the internet check, so the click can be repeated once online.
-            if (str_current_btn_down == xw_btn_flash.Name.ToString())
+            if (str_current_btn_down == xw_btn_flash.Name)
             {
                 return;
             }
@@ -364,7 +364,7 @@ namespace Dallera.Product.Xunwa.UserControls
             //选中菜单按钮
             xw_btn_flash.BackgroundImage = flash_select;
             //记录选中菜单名称
-            str_current_btn_down = xw_btn_flash.Name.ToString();
+            str_current_btn_down = xw_btn_flash.Name;
             xw_btn_flash.CustomFontColor = Color.White;
         }
 
@@ -373,14 +373,14 @@ namespace Dallera.Product.Xunwa.UserControls
         /// </summary>
         private void FlashCustom()
         {
-            if (str_current_btn_down == xw_btn_custom.Name.ToString())
+            if (str_current_btn_down == xw_btn_custom.Name)
             {
                 return;
             }
             //选中菜单按钮
             xw_btn_custom.BackgroundImage = custom_select;
             //记录选中菜单名称
-            str_current_btn_down = xw_btn_custom.Name.ToString();
+            str_current_btn_down = xw_btn_custom.Name;
             // When offline, CheckIntnet clears the selection again, so the click can be repeated
             // once the connection is back.
             if (!CheckIntnet())
@@ -393,7 +393,7 @@ namespace Dallera.Product.Xunwa.UserControls
 
         void CheckPatch()
         {
-            if (str_current_btn_down == xw_btn_patch.Name.ToString())
+            if (str_current_btn_down == xw_btn_patch.Name)
             {
                 return;
             }
@@ -404,7 +404,7 @@ namespace Dallera.Product.Xunwa.UserControls
             //选中菜单按钮
             xw_btn_patch.BackgroundImage = patch_select;
             //记录选中菜单名称
-            str_current_btn_down = xw_btn_patch.Name.ToString();
+            str_current_btn_down = xw_btn_patch.Name;
         }
 
         private void xw_flash_frame_Load(object sender, EventArgs e)
@@ -444,7 +444,7 @@ namespace Dallera.Product.Xunwa.UserControls
 
             #region 该机型支持
           // 获取手机型号显示
-            String phonedevice = PhoneInformation.SystemConnectedPhones.Current.PhoneDevice.ToString().Trim();
+            String phonedevice = PhoneInformation.SystemConnectedPhones.Current.PhoneDevice.Trim();
 
                 #region 原厂系统默认界面
                 // A non-empty GaltetiaVersion shows the welcome page and leaves the menu buttons

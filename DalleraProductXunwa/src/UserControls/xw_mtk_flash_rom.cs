@@ -154,7 +154,7 @@ namespace Dallera.Product.Xunwa.UserControls
                     // Whole-byte division. DownLoadTime is at least 1 here, because it is
                     // incremented above and dt ticks every 1000 ms. Example: 5,242,880 bytes after
                     // 10 ticks gives 524,288 B/s, shown as 512.00 KB/s.
-                    double speed = fileDLsize / ((long) this.DownLoadTime);
+                    double speed = fileDLsize / this.DownLoadTime;
                     // A speed of zero means no bytes have arrived yet, so the label and the cancel
                     // button stay hidden.
                     if (speed != 0.0)
@@ -166,7 +166,7 @@ namespace Dallera.Product.Xunwa.UserControls
                         // gives 150.
                         fileDLsize = (fileDLsize / 1024L) / 1024L;
                         totalSize = (totalSize / 1024.0) / 1024.0;
-                        this.label_show_velocity.Visible = (totalSize > 0.0) ? true : false;
+                        this.label_show_velocity.Visible = totalSize > 0.0;
                         this.label_show_velocity.Text = Convert.ToInt32(fileDLsize) + "M/" + Convert.ToInt32(totalSize) + "M ," + speed.ToString("F2") + "KB/s";
                         // The download fills only the first half of the bar (0–50), and the
                         // flashing stages carry on from 50. Example: 150 of 300 MB gives 25.
@@ -964,7 +964,7 @@ namespace Dallera.Product.Xunwa.UserControls
         /// </summary>
         private void timer_mtk_install_Tick(object sender, EventArgs e)
         {
-            CommonFun.WriteErrorLog("mtk flash process:" + this.mtk_flash_step.ToString());
+            CommonFun.WriteErrorLog("mtk flash process:" + this.mtk_flash_step);
             switch (this.mtk_flash_step)
             {
                 case MTK_FLASH_STEP_PUSHING:

@@ -48,7 +48,7 @@ namespace Dallera.Product.Xunwa.UserControls
         private void dt_Tick(object sender, EventArgs e)
         {
             DownLoadTime++;
-            double filedlsize = double.Parse(drom.DownloadRecovery.FileDLsize.ToString()) + double.Parse(drom.DownloadRom.FileDLsize.ToString());//已经下载的大小
+            double filedlsize = drom.DownloadRecovery.FileDLsize + drom.DownloadRom.FileDLsize;//已经下载的大小
             double filetotalsize = drom.DownloadRecovery.FileTotalSize + drom.DownloadRom.FileTotalSize;
             // A zero combined size means there is nothing to download, so the bar jumps to the
             // halfway mark and flashing starts at once.
@@ -77,7 +77,7 @@ namespace Dallera.Product.Xunwa.UserControls
             filedlsize = filedlsize / 1024 / 1024;//转化为Mg
             filetotalsize = filetotalsize / 1024 / 1024;//转化为Mg
 
-            label_show_velocity.Visible = (filetotalsize > 0) ? true : false;
+            label_show_velocity.Visible = filetotalsize > 0;
             string speedText = string.Format("{0}M/{1}M ,{2}KB/s",
                                                    Convert.ToInt32(filedlsize),
                                                     Convert.ToInt32(filetotalsize),
@@ -134,7 +134,6 @@ namespace Dallera.Product.Xunwa.UserControls
             Const.IsOperatorPhone = true;//置为我们自己的手机
             Const.FlashIsDelData = true;
             xw_btn_flash_cancel.Visible = false;
-            string phonemodel = PhoneInformation.SystemConnectedPhones.Current.PhoneModel;
             // For downloaded packages an empty RecoveryRomPath means the resources were not
             // obtained, so the network-failure page replaces this control. Otherwise the ROM path
             // comes from the download.

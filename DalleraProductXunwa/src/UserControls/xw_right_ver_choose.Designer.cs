@@ -536,7 +536,7 @@ namespace Dallera.Product.Xunwa.UserControls
             string galtetiaVersion = string.Empty;
             if (PhoneInformation.SystemConnectedPhones.Current.GaltetiaVersion != null)
             {
-                galtetiaVersion = PhoneInformation.SystemConnectedPhones.Current.GaltetiaVersion.ToString();
+                galtetiaVersion = PhoneInformation.SystemConnectedPhones.Current.GaltetiaVersion;
             }
             label_current_ver.Text = "您当前的版本是" + ((PhoneInformation.SystemConnectedPhones.Current.GaltetiaVersionType == "0") ? "开发版" : "稳定版") + " v" + galtetiaVersion;
 

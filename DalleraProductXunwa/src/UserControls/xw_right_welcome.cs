@@ -77,8 +77,8 @@ namespace Dallera.Product.Xunwa.UserControls
             else
             {
                 
-                CommonFun.WriteErrorLog("CURRENT VERSION:" + SystemConnectedPhones.Current.GaltetiaVersion.ToString());
-                CommonFun.WriteErrorLog("NEW VERSION：" + gradeinfo.NewVersion.ToString());
+                CommonFun.WriteErrorLog("CURRENT VERSION:" + SystemConnectedPhones.Current.GaltetiaVersion);
+                CommonFun.WriteErrorLog("NEW VERSION：" + gradeinfo.NewVersion);
                 label_current_version.Text = "最新版本 v" + gradeinfo.NewVersion;
                 label_current_version.Visible = true;
                 panel_share.Visible = false;
@@ -93,7 +93,7 @@ namespace Dallera.Product.Xunwa.UserControls
         {
             // The parent must be a Panel; its whole content is replaced, removing this control.
             Panel rightpanel = this.Parent as Panel;
-            xw_right_flash_checking checkingpart = new xw_right_flash_checking();
+            xw_right_flash_checking checkingpart;
             if (SystemConnectedPhones.Current.GaltetiaVersionType == "0")
             {
                 checkingpart = new xw_right_flash_checking(dev_os_info);
