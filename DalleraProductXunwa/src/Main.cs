@@ -134,8 +134,10 @@ namespace Dallera.Product.Xunwa
             // 10 is the side of each corner arc's box, the arc's diameter. So 10 gives corners
             // of 5 px radius, with boxes at (0,0), (790,0), (790,485) and (0,485) for an 800x495
             // form.
-            GraphicsPath FormPath = GetRoundedRectPath(Rect, 10);
-            this.Region = new Region(FormPath);
+            using (GraphicsPath FormPath = GetRoundedRectPath(Rect, 10))
+            {
+                this.Region = new Region(FormPath);
+            }
         }
 
         private GraphicsPath GetRoundedRectPath(Rectangle rect, int diameter)
